@@ -404,8 +404,8 @@ public class Button_Collect : MonoBehaviour
     }
 
     /// <summary>
-    /// Same sequence as CountUpCoin for gems; it saves GemTotal but does not set any CoinManager
-    /// gem field.
+    /// Same sequence as CountUpCoin for gems; it saves GemTotal and keeps CoinManager.gemCount in
+    /// step with it.
     /// </summary>
     IEnumerator CountUpGem(int g)
     {
@@ -437,6 +437,7 @@ public class Button_Collect : MonoBehaviour
         }
         mainGem.text = g.ToString();
         PlayerPrefs.SetInt("GemTotal", g);
+        CoinManager.instance.gemCount = g;
         AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.coinsMenu);
         visibleLabel.transform.localScale = startScale;
         ChallengesManager.instance.DisplayUpdates();

@@ -924,7 +924,7 @@ public class Button_SubMenu : MonoBehaviour {
 						}
 						else if (PlayerPrefs.GetInt("Armor1Level_Sting") == 2) {
 							UIManager.instance.armorUpgrades[2].GetComponent<UILabel>().text = Localization.instance.Get("armor13");
-							UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().text = "3";
+							UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().text = "4";
 							UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().text = "2";
 							UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().color = Color.white;
 							UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().color = Color.white;
@@ -1020,10 +1020,10 @@ public class Button_SubMenu : MonoBehaviour {
 					}
 					else {
 						UIManager.instance.armorUpgrades[2].GetComponent<UILabel>().text = "(1/3)";
-						UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().text = "5(+1)";
-						UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().text = "2";
-						UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().color = Color.green;
-						UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().color = Color.white;
+						UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().text = "5";
+						UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().text = "3(+1)";
+						UIManager.instance.armorUpgrades[3].GetComponent<UILabel>().color = Color.white;
+						UIManager.instance.armorUpgrades[4].GetComponent<UILabel>().color = Color.green;
 						UIManager.instance.armorUpgrades[5].GetComponent<UILabel>().text = str + "/5000";
 						if (PlayerPrefs.GetInt("CoinTotal") >= 5000) {
 							UIManager.instance.armorUpgrades[5].GetComponent<UILabel>().color = Color.green;
@@ -1042,7 +1042,7 @@ public class Button_SubMenu : MonoBehaviour {
 			}
 			else if (GameManager.instance.activePlayer == "Lioness") {
 				if (UIManager.instance.armorCountLioness == 0) {
-					UIManager.instance.armorUpgrades[1].GetComponent<UILabel>().text = Localization.instance.Get("armor1");
+					UIManager.instance.armorUpgrades[1].GetComponent<UILabel>().text = Localization.instance.Get("armor5");
 					if (PlayerPrefs.HasKey("Armor0Level_Lioness")) {
 						if (PlayerPrefs.GetInt("Armor0Level_Lioness") == 0) {
 							UIManager.instance.armorUpgrades[2].GetComponent<UILabel>().text = "(1/3)";

@@ -42,9 +42,9 @@ public class Camera_IntroFlyBy : MonoBehaviour {
 
 		yield return new WaitForSeconds(1);
 
-        // The logo fade only runs once the "Day7" key exists; otherwise the logos stay hidden
-        // here.
-        if (PlayerPrefs.HasKey("Day7"))
+        // The logo fade runs on the same condition that opens the menus below; otherwise the logos
+        // stay hidden here until the daily reward is collected.
+        if (PlayerPrefs.HasKey("Day7") || !GameManager.instance.GetComponent<DailyRewardsManager>().canReward)
         {
             UIManager.instance.mainUIAssets[2].GetComponent<UITexture>().enabled = true;
 		    UIManager.instance.mainUIAssets[4].GetComponent<UISprite>().enabled = true;

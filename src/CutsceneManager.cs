@@ -51,6 +51,15 @@ public class CutsceneManager : MonoBehaviour {
 		nimusStartRot = nimus.transform.localRotation;
 	}
 
+	/// <summary>
+	/// The boss trigger: on level 6 the player running in starts the cutscene, until Nimus is defeated.
+	/// </summary>
+	void OnTriggerEnter (Collider other) {
+		if (TrackPool.instance.RealLevel == 6 && other.tag == "Player" && !NimusBattleManager.instance.nimusDefeated) {
+			StartCoroutine ("InitiateCutscene");
+		}
+	}
+
 	public IEnumerator InitiateCutscene () {
 
 		Player_Particles.instance.DisableBossHalo ();
