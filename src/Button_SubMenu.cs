@@ -36,7 +36,7 @@ public class Button_SubMenu : MonoBehaviour {
 			UIManager.instance.DisableAbilitiesUI();
 			break;
 
-			case "Button_Store" :
+			case "Button_Store" : {
 			UIManager.instance.EnableStoreUI();
 			UpdateCollectibles();
 			// Store page 0 is shown and pages 1 and 2 are hidden. Tab 3 is lit and tab 4 is
@@ -51,7 +51,7 @@ public class Button_SubMenu : MonoBehaviour {
 			// 0.5019608 is 128/255, a mid grey that marks the inactive tab.
 			UIManager.instance.storeAssets[4].GetChild(0).GetComponent<UISprite>().color = new Color(0.5019608f, 0.5019608f, 0.5019608f, 1f);
 			UIManager.instance.DisableMenuUI();
-			break;
+			break; }
 
 			case "Button_StoreMenu" :
 			UIManager.instance.EnableStoreUI();
