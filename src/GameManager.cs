@@ -57,6 +57,8 @@ public class GameManager : MonoBehaviour {
 		UIManager.instance.canSkipRevive = false;
 		UIManager.instance.revive = false;
 		UIManager.instance.DisableGameOverUI ();
+		// The game panel, hidden when a run was left for the menu.
+		UIManager.instance.UIPanels [10].SetActive (true);
 
 		if (PlayerPrefs.HasKey ("ProVersion")) {
 			UIManager.instance.pauseButtons [0].SetActive (true);

@@ -18,7 +18,8 @@ public class UIManager : MonoBehaviour {
 	// 0..2 store pages (0 has the GUI_Position), 3 and 4 the tabs.
 	public Transform[] storeAssets;
 
-	// Armour upgrade: 0 the panel, 1-7 and 11-13 its labels, 9 and 10 its Yes button.
+	// Armour upgrade: 0 the panel, 1-7 and 11-13 its labels, 9 its Yes button (greyed at the top
+	// level), 10 the button Button_Armor turns back on.
 	public GameObject[] armorUpgrades;
 	public GameObject[] iconArmor;
 	public GameObject[] armorLabels;
