@@ -276,8 +276,8 @@ public static class GameScenes {
 			if (upgradeLabels[i] != null)
 				ui.armorUpgrades[i] = Label("Label_Upgrade" + upgradeLabels[i], upgrade, upgradeTexts[i]).gameObject;
 		ui.armorUpgrades[8] = Sprite("Sprite_UpgradeCoin", upgrade).gameObject;
-		ui.armorUpgrades[9] = Sub("Button_UpgradeArmorYes", upgrade, totals[3]).gameObject;
-		ui.armorUpgrades[10] = upgradeArmor.gameObject;
+		// [10] is the Yes button again: Button_Armor turns back on what the final level greys in [9].
+		ui.armorUpgrades[9] = ui.armorUpgrades[10] = Sub("Button_UpgradeArmorYes", upgrade, totals[3]).gameObject;
 		Sub("Button_BackArmorUpgrade", upgrade);
 
 		// Weapons

@@ -39,7 +39,7 @@ public class DailyRewardsManager : MonoBehaviour {
 					// streak.
 					if (System.DateTime.Today.DayOfYear == PlayerPrefs.GetInt ("Day" + i) + 1) {
 						for (int j = i; j > 0; j--) {
-							Transform[] children = rewards [j - 1].GetComponentsInChildren<Transform> ();
+							Transform[] children = rewards [j - 1].GetComponentsInChildren<Transform> (true);
 							foreach (Transform child in children) {
 								if (child.GetComponent<UISprite> () != null) {
 									child.GetComponent<UISprite> ().color = Color.gray;
@@ -107,6 +107,7 @@ public class DailyRewardsManager : MonoBehaviour {
 
 				PlayerPrefs.SetInt ("CoinTotal", coins);
 				PlayerPrefs.SetInt ("GemTotal", gems);
+				CoinManager.instance.gemCount = gems;
 
 				// With neither character owned, only mainUIAssets[3] is shown; otherwise every
 				// asset except [3] is shown.

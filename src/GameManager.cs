@@ -115,6 +115,7 @@ public class GameManager : MonoBehaviour {
 
 		Player_Controller.instance.state = null;
 		ScoreManager.instance.canCount = false;
+		Camera.main.GetComponent<Camera_FollowPlayer> ().enabled = false;
 
 		CoinManager.instance.GameOverAddCoin ();
 		PlayerPrefs.SetInt ("TotalGames", PlayerPrefs.GetInt ("TotalGames") + 1);
