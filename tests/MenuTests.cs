@@ -47,10 +47,16 @@ public class MenuTests {
 		Host.Tap();
 		Assert.True(Game.Shown("Panel_DailyReward"));
 		Assert.False(Game.Clickable("Button_Play"));
+		// The three claimed days are greyed, the one to claim is not.
+		Assert.Equal(Color.gray, Game.Get<UILabel>("Label_Day3").color);
+		Assert.Equal(Color.gray, Game.Get<UISprite>("Sprite_Day1").color);
+		Assert.Equal(Color.white, Game.Get<UILabel>("Label_Day4").color);
 
 		EngineLoop.sounds.Clear();
 		Game.Click("Button_CollectReward");
 		Assert.Equal(12, PlayerPrefs.GetInt("GemTotal"));
+		// The run's gem count follows, so a revive or a gem pick-up later keeps the reward.
+		Assert.Equal(12, CoinManager.instance.gemCount);
 		Assert.Equal(Today, PlayerPrefs.GetInt("Day4"));
 		Assert.Equal(Today, PlayerPrefs.GetInt("Daily"));
 		Assert.Equal(new[] { "favorGods" }, EngineLoop.sounds);

@@ -187,6 +187,12 @@ public class RunTests {
 		Assert.Equal(130, PlayerPrefs.GetInt("CoinTotal"));
 		Assert.Equal(5, PlayerPrefs.GetInt("TotalGames"));
 		Assert.InRange(PlayerPrefs.GetInt("ChallengeScore"), 40, 60);
+
+		// The run has stopped: from the results back to the title, the camera keeps the menu pose.
+		Game.Click("Button_MenuGameOver");
+		Game.Click("Button_Home");
+		Host.Wait(0.5f);
+		Assert.Equal(new Vector3(0, 7, -60), Camera.main.transform.position);
 	}
 
 	[Fact]

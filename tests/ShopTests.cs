@@ -141,6 +141,20 @@ public class ShopTests {
 		Assert.False(Game.Clickable("Button_UpgradeArmorYes"));
 		Assert.Equal(Color.gray, Game.Get<UISprite>("Sprite_UpgradeArmorYes").color);
 		Assert.Equal(50000, PlayerPrefs.GetInt("CoinTotal"));
+
+		// Another hero's armour, opened after it, can be bought again.
+		PlayerPrefs.SetInt("Lioness", 1);
+		Game.Click("Button_BackArmorUpgrade");
+		Game.Click("Button_BackArmor");
+		Game.Click("Button_Characters");
+		Game.Click("Button_MoveCharacterRight");
+		Host.Wait(1.1f);
+		Game.Click("Button_SelectCharacter");
+		Game.Click("Button_BackCharacters");
+		Game.Click("Button_Armor");
+		Game.Click("Button_UpgradeArmor");
+		Assert.True(Game.Clickable("Button_UpgradeArmorYes"));
+		Assert.Equal(Color.white, Game.Get<UISprite>("Sprite_UpgradeArmorYes").color);
 	}
 
 	[Fact]
