@@ -12,7 +12,9 @@ using Xunit;
 /// sets up itself, and reads back what the player sees.
 /// </summary>
 static class Game {
-	static Game() {
+	// Progress goes to a file of the test run's own, before any test touches PlayerPrefs.
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void UseOwnProgressFile() {
 		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "runner-tests-" + Environment.ProcessId + ".txt"));
 	}
 
