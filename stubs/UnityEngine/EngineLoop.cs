@@ -114,13 +114,11 @@ namespace UnityEngine {
 		internal static double now, real;
 
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
 		public static float timeScale { get; set; } = 1;
 		public static float time { get { return (float)now; } }
 		public static float realtimeSinceStartup { get { return (float)real; } }
 
 		internal static void Advance (float seconds) {
-			unscaledDeltaTime = seconds;
 			deltaTime = seconds * timeScale;
 			now += deltaTime;
 			real += seconds;

@@ -12,17 +12,15 @@ namespace UnityEngine {
 		static string loadedFrom;
 		static bool dirty;
 
+		// Loaded on first use from the file PLAYERPREFS names.
 		static Dictionary<string, (char type, string value)> Prefs {
 			get {
-				string name = Environment.GetEnvironmentVariable("PLAYERPREFS");
-				string path = Path.GetFullPath(string.IsNullOrEmpty(name) ? "playerprefs.txt" : name);
-				if (prefs == null || path != loadedFrom) {
-					if (prefs != null) WriteIfChanged();
+				if (prefs == null) {
+					string name = Environment.GetEnvironmentVariable("PLAYERPREFS");
+					loadedFrom = Path.GetFullPath(string.IsNullOrEmpty(name) ? "playerprefs.txt" : name);
 					prefs = new Dictionary<string, (char, string)>();
-					loadedFrom = path;
-					dirty = false;
-					if (File.Exists(path)) {
-						foreach (string line in File.ReadAllLines(path)) {
+					if (File.Exists(loadedFrom)) {
+						foreach (string line in File.ReadAllLines(loadedFrom)) {
 							string[] parts = line.Split('\t');
 							if (parts.Length == 3 && parts[0].Length == 1) prefs[Unescape(parts[1])] = (parts[0][0], Unescape(parts[2]));
 						}

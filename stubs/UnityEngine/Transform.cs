@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine: Transform, an object's place in the hierarchy and in the world.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
 	public enum Space { World, Self }
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Transform parentT;
 		internal readonly List<Transform> children = new List<Transform>();
 
@@ -24,7 +23,6 @@ namespace UnityEngine {
 		}
 		public Vector3 lossyScale { get { return parentT is null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); } }
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Transform parent { get { return parentT; } set { SetParent(value); } }
@@ -72,16 +70,7 @@ namespace UnityEngine {
 			position += relativeTo == Space.World ? translation : rotation * translation;
 		}
 
-		// A child by name, or a path of names joined by '/'.
-		public Transform Find (string name) {
-			Transform t = this;
-			foreach (string part in name.Split('/')) {
-				t = t.children.Find(c => c.name == part);
-				if (t is null) return null;
-			}
-			return t;
-		}
-
-		public IEnumerator GetEnumerator () { return children.ToArray().GetEnumerator(); }
+		// A child by name.
+		public Transform Find (string name) { return children.Find(c => c.name == name); }
 	}
 }
