@@ -303,30 +303,28 @@ public class UIManager : MonoBehaviour {
 	/// Only the saved armour piece is shown on the active hero.
 	/// </summary>
 	public void EquipCurrentArmor () {
-		int piece = PlayerPrefs.GetInt ("CurrentArmor_" + GameManager.instance.activePlayer);
-		if (GameManager.instance.activePlayer == "Sting") {
-			for (int i = 0; i < 3; i++) {
-				armorModels [i].SetActive (i == piece);
-			}
-		} else if (GameManager.instance.activePlayer == "Lioness") {
-			for (int i = 0; i < 3; i++) {
-				armorModels [i + 3].SetActive (i == piece);
-			}
-		}
+		Equip (armorModels, "CurrentArmor_");
 	}
 
 	/// <summary>
 	/// Only the saved weapon is shown on the active hero.
 	/// </summary>
 	public void EquipCurrentWeapon () {
-		int piece = PlayerPrefs.GetInt ("CurrentWeapon_" + GameManager.instance.activePlayer);
-		if (GameManager.instance.activePlayer == "Sting") {
-			for (int i = 0; i < 6; i++) {
-				weaponModels [i].SetActive (i == piece);
+		Equip (weaponModels, "CurrentWeapon_");
+	}
+
+	// The models hold Sting's pieces in the first half and Lioness's in the second.
+	void Equip (GameObject[] models, string key) {
+		string hero = GameManager.instance.activePlayer;
+		int piece = PlayerPrefs.GetInt (key + hero);
+		int count = models.Length / 2;
+		if (hero == "Sting") {
+			for (int i = 0; i < count; i++) {
+				models [i].SetActive (i == piece);
 			}
-		} else if (GameManager.instance.activePlayer == "Lioness") {
-			for (int i = 0; i < 6; i++) {
-				weaponModels [i + 6].SetActive (i == piece);
+		} else if (hero == "Lioness") {
+			for (int i = 0; i < count; i++) {
+				models [i + count].SetActive (i == piece);
 			}
 		}
 	}
