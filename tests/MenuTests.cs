@@ -362,6 +362,8 @@ public class MenuTests {
 		Game.Menu(() => {
 			PlayerPrefs.SetInt("Lioness", 1);
 			PlayerPrefs.SetString("ActivePlayer", "Lioness");
+			PlayerPrefs.SetInt("CurrentArmor_Sting", 2);
+			PlayerPrefs.SetInt("CurrentWeapon_Sting", 3);
 		});
 		Game.Click("Button_Characters");
 		Assert.Equal("Lioness", Game.Text("Label_CharacterTitle"));
@@ -375,6 +377,11 @@ public class MenuTests {
 		Assert.Equal("Sting", PlayerPrefs.GetString("ActivePlayer"));
 		Assert.True(Game.Shown("Sting"));
 		Assert.False(Game.Shown("Lioness"));
+		// Wearing his saved armour and weapon only.
+		Assert.True(Game.Shown("Sting_Armor2"));
+		Assert.False(Game.Shown("Sting_Armor0"));
+		Assert.True(Game.Shown("Sting_Weapon3"));
+		Assert.False(Game.Shown("Sting_Weapon0"));
 		Assert.Equal(new[] { "stingVoice" }, EngineLoop.sounds);
 		Assert.True(Game.Get<Animation>("Icon_Sting").IsPlaying("Taunt"));
 		Assert.True(Game.Shown("Panel_Characters"));
