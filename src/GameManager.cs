@@ -52,10 +52,7 @@ public class GameManager : MonoBehaviour {
 		ScoreManager.instance.canCount = true;
 		NimusBattleManager.instance.nimusDefeated = false;
 
-		UIManager.instance.canGetGem = false;
-		UIManager.instance.canShowGem = false;
-		UIManager.instance.canSkipRevive = false;
-		UIManager.instance.revive = false;
+		ClearGameOverFlags ();
 		UIManager.instance.DisableGameOverUI ();
 		// The game panel, hidden when a run was left for the menu.
 		UIManager.instance.UIPanels [10].SetActive (true);
@@ -77,14 +74,27 @@ public class GameManager : MonoBehaviour {
 		if (restart) {
 			ResetGame ();
 		} else {
-			Player_Controller.instance.state = null;
-			ScoreManager.instance.canCount = false;
-			Camera.main.GetComponent<Camera_FollowPlayer> ().enabled = false;
+			StopRun ();
 
 			// The menu pose, as Button_Home sets it.
 			Camera.main.transform.position = new Vector3 (0, 7f, -60f);
 			Camera.main.transform.LookAt (new Vector3 (0, 2f, -100f));
 		}
+	}
+
+	// The player stops, the score stops counting and the camera stops following.
+	void StopRun () {
+		Player_Controller.instance.state = null;
+		ScoreManager.instance.canCount = false;
+		Camera.main.GetComponent<Camera_FollowPlayer> ().enabled = false;
+	}
+
+	// No revive, no gem offer and no skip pending: the game-over screen shows the results.
+	void ClearGameOverFlags () {
+		UIManager.instance.canGetGem = false;
+		UIManager.instance.canShowGem = false;
+		UIManager.instance.canSkipRevive = false;
+		UIManager.instance.revive = false;
 	}
 
 	/// <summary>
@@ -113,18 +123,13 @@ public class GameManager : MonoBehaviour {
 		// The music fades out over this second.
 		yield return new WaitForSeconds (1f);
 
-		Player_Controller.instance.state = null;
-		ScoreManager.instance.canCount = false;
-		Camera.main.GetComponent<Camera_FollowPlayer> ().enabled = false;
+		StopRun ();
 
 		CoinManager.instance.GameOverAddCoin ();
 		PlayerPrefs.SetInt ("TotalGames", PlayerPrefs.GetInt ("TotalGames") + 1);
 		PlayerPrefs.SetInt ("ChallengeScore", Mathf.Max (PlayerPrefs.GetInt ("ChallengeScore"), ScoreManager.instance.score));
 
-		UIManager.instance.canGetGem = false;
-		UIManager.instance.canShowGem = false;
-		UIManager.instance.canSkipRevive = false;
-		UIManager.instance.revive = false;
+		ClearGameOverFlags ();
 		UIManager.instance.EnableGameOverUI ();
 	}
 
