@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// The host's verbs: clicks, taps, swipes and waits go in as Unity would deliver them, and Show
-/// reads the screen back. Panels are the active objects whose name starts with "Panel_".
+/// The host's verbs: clicks, taps, swipes, the back key and waits go in as Unity would deliver
+/// them, and Show reads the screen back. Panels are the active objects whose name starts with "Panel_".
 /// </summary>
 public static class Host {
 	const float frame = 1 / 30f;
@@ -38,6 +38,12 @@ public static class Host {
 		EngineLoop.Mouse(true, end);
 		EngineLoop.Frame(frame);
 		EngineLoop.Mouse(false, end);
+		EngineLoop.Frame(frame);
+	}
+
+	// The device's back key.
+	public static void Back() {
+		EngineLoop.Key(KeyCode.Escape);
 		EngineLoop.Frame(frame);
 	}
 
@@ -117,12 +123,14 @@ public static class Host {
 			Tap();
 		else if (verb == "swipe" && (rest == "up" || rest == "down"))
 			Swipe(rest == "up");
+		else if (verb == "back" && rest.Length == 0)
+			Back();
 		else if (verb == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
 			Wait(seconds);
 		else if (verb == "show" && rest.Length == 0)
 			output = Show();
 		else
-			output = "commands: click NAME, tap, swipe up|down, wait SECONDS, show";
+			output = "commands: click NAME, tap, swipe up|down, back, wait SECONDS, show";
 
 		if (EngineLoop.sounds.Count > 0) {
 			string sounds = "sounds: " + string.Join(", ", EngineLoop.sounds);

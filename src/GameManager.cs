@@ -30,7 +30,10 @@ public class GameManager : MonoBehaviour {
 	}
 
 	void Start () {
-		GetComponent<DailyRewardsManager> ().Initialize ();
+		// The streak is set up only when a reward is due; a claim made today is no gap.
+		if (GetComponent<DailyRewardsManager> ().canReward) {
+			GetComponent<DailyRewardsManager> ().Initialize ();
+		}
 	}
 
 	/// <summary>

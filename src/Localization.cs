@@ -50,6 +50,32 @@ public class Localization : MonoBehaviour {
 		}
 	}
 
+	void Start () {
+		// A saved language is applied as choosing it does: its font and, in the main scene, its flag.
+		if (PlayerPrefs.HasKey("Language")) {
+			StartCoroutine("LoadFont", currentLanguage);
+			if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex == 1) {
+				languageIcon.spriteName = Flag(currentLanguage);
+			}
+		}
+	}
+
+	// The flag sprite of each language, as the language buttons set it.
+	static string Flag (string language) {
+		switch (language) {
+		case "Chinese": return "china_square_icon_64";
+		case "HongKong": return "hong_kong_square_icon_64";
+		case "Taiwan": return "republic_of_china_square_icon_64";
+		case "Japanese": return "japan_square_icon_64";
+		case "Mexico": return "mexico_square_icon_64";
+		case "Spanish": return "spain_square_icon_64";
+		case "French": return "france_square_icon_64";
+		case "German": return "germany_square_icon_64";
+		case "Italian": return "italy_square_icon_64";
+		default: return "united_states_of_america_square_icon_64";
+		}
+	}
+
 	/// <summary>
 	/// The text for key, or the key itself when the language has none.
 	/// </summary>
@@ -62,10 +88,11 @@ public class Localization : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Started by name with the language: every label in the scene gets that language's font.
+	/// Started by name with the language: every label in the scene, inactive ones too, gets that
+	/// language's font.
 	/// </summary>
 	public IEnumerator LoadFont (string language) {
-		foreach (UILabel label in FindObjectsOfType<UILabel>()) {
+		foreach (UILabel label in FindObjectsOfType<UILabel>(true)) {
 			label.font = language + "Font";
 		}
 		yield break;

@@ -109,6 +109,22 @@ public class UIManager : MonoBehaviour {
 		is720x1280 = Screen.width == 720 && Screen.height == 1280;
 	}
 
+	void Start () {
+		// A returning player's hero wears the saved pieces and keeps the saved rage settings.
+		if (GameManager.instance.activePlayer != null) {
+			SetPrefs ();
+			EquipCurrentArmor ();
+			EquipCurrentWeapon ();
+		}
+	}
+
+	void Update () {
+		// The device's back key asks whether to quit.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			UIPanels [17].SetActive (true);
+		}
+	}
+
 	public void EnableMainUI () {
 		UIPanels [0].SetActive (true);
 		UIPanels [15].SetActive (false);

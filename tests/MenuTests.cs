@@ -317,13 +317,15 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void QuitYesQuitsAndQuitNoClosesTheQuestion() {
+	public void TheBackKeyAsksToQuitAndYesQuitsOrNoCloses() {
 		Game.Title();
-		UIManager.instance.UIPanels[17].SetActive(true);
+		Assert.False(Game.Shown("Panel_Quit"));
+		Host.Back();
+		Assert.True(Game.Shown("Panel_Quit"));
 		Game.Click("Button_QuitNo");
 		Assert.False(Game.Shown("Panel_Quit"));
 		Assert.False(EngineLoop.quit);
-		UIManager.instance.UIPanels[17].SetActive(true);
+		Host.Back();
 		Game.Click("Button_QuitYes");
 		Assert.True(EngineLoop.quit);
 		EngineLoop.quit = false;
@@ -387,6 +389,34 @@ public class MenuTests {
 		Assert.True(Game.Shown("Panel_Characters"));
 	}
 
+	[Fact]
+	public void AReturningPlayerWearsTheSavedGearAndKeepsTheRageSettings() {
+		Game.Title(() => {
+			PlayerPrefs.SetInt("CurrentArmor_Sting", 1);
+			PlayerPrefs.SetInt("CurrentWeapon_Sting", 4);
+			PlayerPrefs.SetInt("RageMultiplier_Sting", 3);
+			PlayerPrefs.SetString("RageAbility", "Faedora");
+		});
+		Assert.True(Game.Shown("Sting_Armor1"));
+		Assert.False(Game.Shown("Sting_Armor0"));
+		Assert.True(Game.Shown("Sting_Weapon4"));
+		Assert.False(Game.Shown("Sting_Weapon0"));
+		Assert.Equal(3, RageManager.instance.rageMultiplier);
+		Assert.Equal("Faedora", RageManager.instance.rageAbility);
+	}
+
+	[Fact]
+	public void ARestartOnTheDayOfAClaimKeepsTheStreak() {
+		Game.Start(1, () => {
+			Streak(2, Today)();
+			PlayerPrefs.SetInt("Daily", Today);
+		});
+		Host.Tap();
+		Assert.True(Game.Clickable("Button_Play"));
+		Assert.Equal(Today - 1, PlayerPrefs.GetInt("Day1"));
+		Assert.Equal(Today, PlayerPrefs.GetInt("Day2"));
+	}
+
 	// Job 19
 	[Fact]
 	public void ChoosingALanguageInTheIntroSavesItAndStartsTheStory() {
@@ -415,6 +445,16 @@ public class MenuTests {
 		Assert.False(Game.Shown("Panel_Languages"));
 		Assert.True(Game.Clickable("Button_Play"));
 		Assert.Equal("germany_square_icon_64", Game.Get<UISprite>("Button_SetLocalization").spriteName);
+	}
+
+	[Fact]
+	public void TheSavedLanguageShowsItsFlagAndFontOnEveryLabelAtStart() {
+		Game.Title(() => PlayerPrefs.SetString("Language", "German"));
+		Assert.Equal("germany_square_icon_64", Game.Get<UISprite>("Button_SetLocalization").spriteName);
+		// A label of a screen that was hidden at start.
+		Game.Click("Button_Menu");
+		Game.Click("Button_Stats");
+		Assert.Equal("GermanFont", Game.Get<UILabel>("Label_TotalGames").font);
 	}
 
 	// Job 20

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the host's loop (EngineLoop, not Unity API) and Time, Input, Screen, Application, Debug.
+// Stand-in for the Unity engine: the host's loop (EngineLoop, not Unity API) and Time, Input, KeyCode, Screen, Application, Debug.
 using System;
 using System.Collections.Generic;
 
@@ -26,6 +26,7 @@ namespace UnityEngine {
 		internal static bool holding, inFrame;   // holding: a scene builder runs, Awake/OnEnable wait
 		internal static int frame, activeScene, pendingScene = -1;
 		static readonly Queue<(bool, Vector3)> mouse = new Queue<(bool, Vector3)>();
+		static readonly Queue<KeyCode> keys = new Queue<KeyCode>();
 
 		// One frame: Start, Update, coroutines, Invokes, LateUpdate, physics, then a pending scene load.
 		public static void Frame (float seconds) {
@@ -36,6 +37,7 @@ namespace UnityEngine {
 				(bool pressed, Vector3 position) = mouse.Dequeue();
 				Input.Next(pressed, position);
 			} else Input.Next(Input.GetMouseButton(0), Input.mousePosition);
+			Input.keyDown = keys.Count > 0 ? keys.Dequeue() : KeyCode.None;
 
 			behaviours.RemoveAll(m => m.destroyed);
 			MonoBehaviour[] all = behaviours.ToArray();
@@ -72,6 +74,11 @@ namespace UnityEngine {
 		// The mouse (or touch) state for the next frame; positions in pixels, origin bottom-left.
 		public static void Mouse (bool pressed, Vector3 position) {
 			mouse.Enqueue((pressed, position));
+		}
+
+		// A key pressed in the next frame.
+		public static void Key (KeyCode key) {
+			keys.Enqueue(key);
 		}
 
 		internal static void Register (Component c) {
@@ -134,6 +141,9 @@ namespace UnityEngine {
 		public static bool GetMouseButtonUp (int button) { return button == 0 && up; }
 		public static bool GetMouseButton (int button) { return button == 0 && held; }
 
+		internal static KeyCode keyDown;
+		public static bool GetKeyDown (KeyCode key) { return key != KeyCode.None && key == keyDown; }
+
 		internal static void Next (bool pressed, Vector3 at) {
 			down = pressed && !held;
 			up = !pressed && held;
@@ -141,6 +151,8 @@ namespace UnityEngine {
 			position = at;
 		}
 	}
+
+	public enum KeyCode { None, Escape }
 
 	public static class Screen {
 		public static int width { get; set; } = 960;

@@ -19,11 +19,11 @@ namespace UnityEngine {
 			else obj.destroyed = true;
 		}
 
-		// Objects and components on active GameObjects, in creation order.
-		public static T[] FindObjectsOfType<T> () where T : Object {
+		// Objects and components on active GameObjects (all of them with includeInactive), in creation order.
+		public static T[] FindObjectsOfType<T> (bool includeInactive = false) where T : Object {
 			var found = new List<T>();
 			foreach (GameObject g in EngineLoop.objects) {
-				if (!g.activeInHierarchy) continue;
+				if (!includeInactive && !g.activeInHierarchy) continue;
 				if (g is T self) found.Add(self);
 				foreach (Component c in g.components) if (c is T t) found.Add(t);
 			}
