@@ -48,7 +48,8 @@ public static class GameScenes {
 		managers.AddComponent<XPManager>();
 		managers.AddComponent<RageManager>();
 		managers.AddComponent<StatsManager>();
-		Go("TrackPool", null).AddComponent<TrackPool>().RealLevel = level;
+		TrackPool pool = Go("TrackPool", null).AddComponent<TrackPool>();
+		pool.RealLevel = level;
 		Go("NimusBattleManager", null).AddComponent<NimusBattleManager>();
 		IAP_Manager iap = Go("IAP_Manager", null).AddComponent<IAP_Manager>();
 		Localization localization = Go("Localization", null).AddComponent<Localization>();
@@ -86,8 +87,9 @@ public static class GameScenes {
 		follow.bossPosition = Point("BossCameraPosition", new Vector3(14, 12, -110));
 		follow.enabled = false;
 
-		// Track and player (the player rides on the track piece, which the boss camera frames)
-		TrackPiece piece = Point("TrackPiece", new Vector3(0, 0, -40)).gameObject.AddComponent<TrackPiece>();
+		// Track and player (the player rides on the track piece, which the boss camera frames; the
+		// pool lays the piece afresh for each run)
+		TrackPiece piece = Point("TrackPiece", new Vector3(0, 0, -40), pool.transform).gameObject.AddComponent<TrackPiece>();
 		piece.StartNode = Point("StartNode", new Vector3(0, -1, -100), piece.transform).gameObject;
 		piece.EndNode = Point("EndNode", new Vector3(0, 1, 300), piece.transform).gameObject;
 		game.playerStart = Point("PlayerStart", new Vector3(0, 1, -100));
@@ -113,19 +115,20 @@ public static class GameScenes {
 				weaponModels.Add(Go(hero.name + "_Weapon" + i, hero.transform, i == 0));
 		}
 
-		// The dragon waiting ahead, its dive points and the fire it leaves on the track
+		// The dragon waiting ahead on the track piece, its dive points and the fire it leaves there
 		DragonController dragon = Dragon("Dragon", new Vector3(0, 12, -30));
+		dragon.transform.SetParent(piece.transform);
 		dragon.transform.rotation = Quaternion.Euler(0, 180, 0);
 		Rigidbody body = dragon.gameObject.AddComponent<Rigidbody>();
 		body.isKinematic = true;
 		body.useGravity = false;
 		Box(dragon.gameObject, new Vector3(30, 28, 6), true);
-		dragon.spawnPoint = Point("DragonSpawnPoint", dragon.transform.position);
+		dragon.spawnPoint = Point("DragonSpawnPoint", dragon.transform.position, piece.transform);
 		dragon.spawnPoint.rotation = dragon.transform.rotation;
 		dragon.pathPoint = new[] { dragon.transform, Point("DragonPoint1", new Vector3(0, 4, 20)), Point("DragonPoint2", new Vector3(0, 3, 60)), Point("DragonPoint3", new Vector3(0, 30, 140)) };
 		dragon.fireObstacle = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			dragon.fireObstacle[i] = Point("FireObstacle" + i, new Vector3(-3 + 3 * i, 1, 85)).gameObject;
+			dragon.fireObstacle[i] = Point("FireObstacle" + i, new Vector3(-3 + 3 * i, 1, 85), piece.transform).gameObject;
 			dragon.fireObstacle[i].tag = "Obstacle";
 			Box(dragon.fireObstacle[i], new Vector3(3, 3, 3), true);
 			dragon.fireObstacle[i].SetActive(false);

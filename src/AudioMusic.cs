@@ -12,6 +12,13 @@ public class AudioMusic : MonoBehaviour {
 	}
 
 	void Start () {
+		PlayMusic();
+	}
+
+	/// <summary>
+	/// Plays the music at the saved volume; a new run calls it, as a game over stops the music.
+	/// </summary>
+	public void PlayMusic () {
 		AudioSource music = GetComponent<AudioSource>();
 		music.volume = PlayerPrefs.GetFloat("MusicVolume", 1f);
 		music.Play();

@@ -16,6 +16,8 @@ public class GameManager : MonoBehaviour {
 
 	// The camera's far clip plane for a run; the menus use a shorter one.
 	private float farClipPlane;
+	// A game over waits for the music fade; a second one is not started meanwhile.
+	private bool gameOverPending;
 
 	void Awake () {
 		instance = this;
@@ -42,6 +44,8 @@ public class GameManager : MonoBehaviour {
 	public void ResetGame () {
 		Time.timeScale = 1;
 		Camera.main.farClipPlane = farClipPlane;
+		AudioMusic.instance.PlayMusic ();
+		TrackPool.instance.LayTrack ();
 
 		CoinManager.instance.ResetCoins ();
 		Player_Life.instance.StartLife ();
@@ -123,8 +127,13 @@ public class GameManager : MonoBehaviour {
 	/// Ends the run: saves the coins and stats, then shows the results.
 	/// </summary>
 	public IEnumerator ShowGameOverUI () {
+		if (gameOverPending) {
+			yield break;
+		}
+		gameOverPending = true;
 		// The music fades out over this second.
 		yield return new WaitForSeconds (1f);
+		gameOverPending = false;
 
 		StopRun ();
 
@@ -141,6 +150,10 @@ public class GameManager : MonoBehaviour {
 	/// it sets the price of the next revive.
 	/// </summary>
 	public IEnumerator RevivePlayer () {
+		// A revive cancels a game over still waiting for the music fade.
+		StopCoroutine ("ShowGameOverUI");
+		gameOverPending = false;
+
 		int deaths = Player_Life.instance.deathCount;
 		Player_Life.instance.StartLife ();
 		Player_Life.instance.deathCount = deaths;

@@ -29,7 +29,7 @@ public class Player_Controller : MonoBehaviour {
 	public TrackPiece current_piece;
 
 	/// <summary>
-	/// Set by a swipe and left set until a reader (CutsceneManager) clears it.
+	/// Set by a swipe for the frame it is made in, so it answers only the prompt showing then.
 	/// </summary>
 	[System.NonSerialized]
 	public bool swiped_up;
@@ -50,7 +50,10 @@ public class Player_Controller : MonoBehaviour {
 
 	void Update () {
 		// A press and release more than 50 px apart, more up or down than sideways, is a swipe.
-		// Screen y grows upward, so a positive y is a swipe up.
+		// Screen y grows upward, so a positive y is a swipe up. A swipe of an earlier frame is
+		// forgotten.
+		swiped_up = false;
+		swiped_down = false;
 		if (Input.GetMouseButtonDown(0)) {
 			pressPosition = Input.mousePosition;
 		}

@@ -11,4 +11,15 @@ public class TrackPool : MonoBehaviour {
 	void Awake () {
 		instance = this;
 	}
+
+	/// <summary>
+	/// Lays the track afresh for a new run: each piece under the pool is switched off and on, so
+	/// what rides on it (the dragon, its fire) resets itself.
+	/// </summary>
+	public void LayTrack () {
+		foreach (TrackPiece piece in GetComponentsInChildren<TrackPiece> ()) {
+			piece.gameObject.SetActive (false);
+			piece.gameObject.SetActive (true);
+		}
+	}
 }

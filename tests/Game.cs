@@ -57,6 +57,28 @@ static class Game {
 		Click("Button_Play");
 	}
 
+	// Puts a fire obstacle just ahead of the running player and lets the player run into it
+	// (again if the dragon's clearing of its fire, a scaled second after the track is laid, took it away).
+	public static void Die() {
+		Transform player = Player_Controller.instance.transform;
+		GameObject fire = GameObject.Find("Dragon").GetComponent<DragonController>().fireObstacle[1];
+		do {
+			fire.SetActive(false);
+			fire.transform.position = player.position + player.forward * 3;
+			fire.SetActive(true);
+			Host.Wait(1 / 30f);
+		} while (!fire.activeSelf);
+		Host.Wait(0.3f);
+	}
+
+	// A death, the revive given up: the results after the music fade.
+	public static void Results() {
+		Die();
+		Click("Button_NoReviveGO");
+		Click("Button_SkipSaveMe");
+		Host.Wait(1.2f);
+	}
+
 	public static void Click(string name) {
 		Assert.Equal("", Host.Click(name));
 	}

@@ -12,27 +12,6 @@ public class RunTests {
 		get { return Player_Controller.instance.transform; }
 	}
 
-	// Puts a fire obstacle just ahead of the running player and lets the player run into it
-	// (again if the dragon's start-up clearing, a scaled second after the load, took it away).
-	static void Die() {
-		GameObject fire = GameObject.Find("Dragon").GetComponent<DragonController>().fireObstacle[1];
-		do {
-			fire.SetActive(false);
-			fire.transform.position = Player.position + Player.forward * 3;
-			fire.SetActive(true);
-			Host.Wait(1 / 30f);
-		} while (!fire.activeSelf);
-		Host.Wait(0.3f);
-	}
-
-	// A death, the revive given up: the results after the music fade.
-	static void Results() {
-		Die();
-		Game.Click("Button_NoReviveGO");
-		Game.Click("Button_SkipSaveMe");
-		Host.Wait(1.2f);
-	}
-
 	// A press and release `dx`, `dy` pixels apart (y up).
 	static void Drag(float dx, float dy) {
 		Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
@@ -106,7 +85,7 @@ public class RunTests {
 	[Fact]
 	public void DeathOffersAGemReviveThatResumesTheRunAndKeepsTheDeathCount() {
 		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 6));
-		Die();
+		Game.Die();
 		Assert.True(Game.Shown("GameOver_Revive"));
 		Assert.Equal("x2", Game.Text("Label_GemRevive"));
 		float z = Player.position.z;
@@ -124,7 +103,7 @@ public class RunTests {
 		Host.Wait(0.5f);
 		Assert.InRange(Player.position.z, z + 15, z + 25);
 
-		Die();
+		Game.Die();
 		Assert.Equal("x3", Game.Text("Label_GemRevive"));
 		Game.Click("Button_GemRevive");
 		Assert.Equal(1, PlayerPrefs.GetInt("GemTotal"));
@@ -139,7 +118,7 @@ public class RunTests {
 		int[] costs = { 2, 3, 5, 10, 15, 20, 30, 30 };
 		int gems = 200;
 		for (int i = 0; i < prices.Length; i++) {
-			Die();
+			Game.Die();
 			Assert.Equal(prices[i], Game.Text("Label_GemRevive"));
 			Game.Click("Button_GemRevive");
 			gems -= costs[i];
@@ -151,7 +130,7 @@ public class RunTests {
 	[Fact]
 	public void TooFewGemsShowsTheNoGemsPanelThenTheResults() {
 		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 1));
-		Die();
+		Game.Die();
 		Game.Click("Button_GemRevive");
 		Assert.True(Game.Shown("GameOver_NoGems"));
 		Assert.False(Game.Shown("GameOver_Revive"));
@@ -174,7 +153,7 @@ public class RunTests {
 		// Coins picked up on the way.
 		CoinManager.instance.coinCount += 30;
 		CoinManager.instance.coinTotal += 30;
-		Die();
+		Game.Die();
 		Game.Click("Button_NoReviveGO");
 		Assert.True(Game.Shown("GameOver_Skip"));
 		Assert.False(Game.Shown("GameOver_Revive"));
@@ -196,9 +175,44 @@ public class RunTests {
 	}
 
 	[Fact]
+	public void ADeathEndsInOneGameOverAndAReviveCancelsAPendingOne() {
+		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 10));
+		Game.Die();
+		Game.Click("Button_NoReviveGO");
+		Game.Click("Button_SkipSaveMe");
+		Game.Click("Button_SkipSaveMe");
+		Host.Wait(1.2f);
+		Assert.True(Game.Shown("GameOver_Results"));
+		Assert.Equal(1, PlayerPrefs.GetInt("TotalGames"));
+
+		Game.Click("Button_RunAgain");
+		Game.Die();
+		Game.Click("Button_NoReviveGO");
+		Game.Click("Button_SkipSaveMe");
+		Game.Click("Button_BackToGameOver");
+		Game.Click("Button_GemRevive");
+		// The countdown, then longer than the music fade.
+		Host.Wait(5);
+		Assert.False(Game.Shown("Panel_GameOver"));
+		Assert.Equal("Running", Player_Controller.instance.state);
+		Assert.Equal(1, PlayerPrefs.GetInt("TotalGames"));
+	}
+
+	[Fact]
+	public void ANewRunPlaysTheMusicAgainAfterTheGameOverStoppedIt() {
+		Game.Run(() => PlayerPrefs.SetFloat("MusicVolume", 0.6f));
+		AudioSource music = Game.Get<AudioSource>("AudioMusic");
+		Assert.Equal(0.6f, music.volume);
+		Game.Results();
+		Assert.Equal(0, music.volume);
+		Game.Click("Button_RunAgain");
+		Assert.Equal(0.6f, music.volume);
+	}
+
+	[Fact]
 	public void TheReviveOfferDrainsInTenSecondsIntoGameOver() {
 		Game.Run(() => PlayerPrefs.SetInt("ChallengeScore", 100000));
-		Die();
+		Game.Die();
 		Host.Wait(5);
 		Assert.InRange(Game.Get<UISlider>("Slider_Revive").sliderValue, 0.4f, 0.6f);
 		Host.Wait(4.5f);
@@ -277,7 +291,7 @@ public class RunTests {
 	[Fact]
 	public void NimusKingOnlyForARunWithNoRevive() {
 		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 10), 6);
-		Die();
+		Game.Die();
 		Game.Click("Button_GemRevive");
 		Host.Wait(3.5f);
 		Host.Wait(12);
@@ -302,6 +316,17 @@ public class RunTests {
 		Drag(0, 60);
 		Assert.True(player.swiped_up);
 		Assert.False(player.swiped_down);
+	}
+
+	[Fact]
+	public void ASwipeMadeBeforeTheBossPromptDoesNotAnswerIt() {
+		Game.Run(level: 6);
+		Host.Swipe(false);
+		Host.Wait(12);
+		Assert.True(Game.Shown("Swipe_Down"));
+		Host.Wait(1);
+		Assert.True(Game.Shown("Swipe_Down"));
+		Assert.DoesNotContain("weaponSwoosh", EngineLoop.sounds);
 	}
 
 	[Fact]
@@ -423,6 +448,22 @@ public class RunTests {
 	}
 
 	[Fact]
+	public void ANewRunMeetsTheDragonAgainOnAFreshTrack() {
+		Game.Run();
+		Host.Wait(4);
+		Transform dragon = GameObject.Find("Dragon").transform;
+		Assert.NotEqual(new Vector3(0, 12, -30), dragon.position);
+		Game.Click("Button_Pause");
+		Game.Click("Button_Restart");
+		Game.Click("Button_YesRestart");
+		Assert.Equal(new Vector3(0, 12, -30), dragon.position);
+		Host.Wait(1.1f);
+		Assert.False(Game.Shown("FireObstacle0") || Game.Shown("FireObstacle1") || Game.Shown("FireObstacle2"));
+		Host.Wait(1);
+		Assert.NotEqual(new Vector3(0, 12, -30), dragon.position);
+	}
+
+	[Fact]
 	public void IntroDragonFliesItsPathAndLeavesNoFire() {
 		Game.Start(1, Game.Returning);
 		Transform dragon = GameObject.Find("DragonIntro").transform;
@@ -482,7 +523,7 @@ public class RunTests {
 	[Fact]
 	public void BackFromLevelUpShowsTheLevel3NoticeElseTheResults() {
 		Game.Run(() => PlayerPrefs.SetInt("Level_Sting", 3));
-		Results();
+		Game.Results();
 		ShowLevelUp();
 		Game.Click("Button_BackFromLevelUp");
 		Assert.True(Game.Shown("GameOver_Level3"));
@@ -496,7 +537,7 @@ public class RunTests {
 		Assert.False(Game.Shown("Tutorial_Attack"));
 
 		Game.Run(() => PlayerPrefs.SetInt("Level_Sting", 2));
-		Results();
+		Game.Results();
 		ShowLevelUp();
 		Game.Click("Button_BackFromLevelUp");
 		Assert.False(Game.Shown("GameOver_LevelUp"));

@@ -266,6 +266,18 @@ public class ShopTests {
 	}
 
 	[Fact]
+	public void ChallengeCoinsStayInTheStatsAfterTheNextGameOver() {
+		Challenges(() => { PlayerPrefs.SetInt("ChallengeScore", 150000); PlayerPrefs.SetInt("TotalCoinsStat", 500); });
+		Game.Click("Button_Collect");
+		Host.Wait(1.2f);
+		Assert.Equal(530, PlayerPrefs.GetInt("TotalCoinsStat"));
+		Game.Click("Button_BackChallenges");
+		Game.Click("Button_PlayGameFromMenu");
+		Game.Results();
+		Assert.Equal(530, PlayerPrefs.GetInt("TotalCoinsStat"));
+	}
+
+	[Fact]
 	public void CollectedGemsReachTheRunsGemCount() {
 		// Any weapon bought unlocks challenge 22: 2 gems.
 		Challenges(() => { PlayerPrefs.SetInt("Weapon1_Sting", 1); PlayerPrefs.SetInt("GemTotal", 7); });
