@@ -13,7 +13,7 @@ public static class GameScenes {
 	static readonly string[] panelNames = { "Main", "Menu", "Store", "Armor", "Weapons", "Stats", "Options", "Abilities", "Challenges", "Characters", "Game", "Pause", "GameOver", "Cutscene", "NewGame", "Languages", "LevelComplete", "Quit", "DailyReward" };
 	static readonly string[] abilities = { "Protection", "FrenziedBlade", "KingOfThieves", "SwiftRunner", "FavorOfGods", "Faedora" };
 	static readonly string[] dailyRewards = { "10 coins", "1 gem", "20 coins", "2 gems", "30 coins", "40 coins", "50 coins, 3 gems" };
-	// What each challenge's Button_Collect grants: c coins, g gems.
+	// What each challenge's collect button (Button_Collect1 .. Button_Collect34) grants: c coins, g gems.
 	static readonly string[] challengeRewards = "c250 c250 g5 g5 g5 g5 c1000 g5 g10 c500 c500 c50 c100 c100 c250 c150 c500 c10000 c30 c30 c30 g2 g2 c50 c200 c500 c750 c1000 c50 c100 c150 c200 c250 c250".Split(' ');
 
 	public static void Register(int level) {
@@ -60,9 +60,7 @@ public static class GameScenes {
 			if (field.FieldType == typeof(AudioClip))
 				field.SetValue(sound, new AudioClip(field.Name));
 		GameObject musicObject = Go("AudioMusic", null);
-		AudioSource music = musicObject.AddComponent<AudioSource>();
-		music.clip = new AudioClip("Music");
-		music.loop = true;
+		musicObject.AddComponent<AudioSource>();
 		musicObject.AddComponent<AudioMusic>();
 
 		// Paths
@@ -345,9 +343,7 @@ public static class GameScenes {
 			challenges.rewards[2 * i] = Sprite("RewardIcon" + n, row).gameObject;
 			string reward = challengeRewards[i];
 			challenges.rewards[2 * i + 1] = Label("Reward" + n, row, reward.Substring(1) + (reward[0] == 'c' ? " coins" : " gems")).gameObject;
-			Button_Collect collect = Button<Button_Collect>("Button_Collect", row);
-			collect.transform.GetChild(1).name = "Collect" + n;
-			challenges.rewardButtons[i] = collect.gameObject;
+			challenges.rewardButtons[i] = Button<Button_Collect>("Button_Collect" + n, row).gameObject;
 		}
 		Sub("Button_BackChallenges", p[8], totals[1]);
 

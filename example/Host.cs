@@ -52,8 +52,9 @@ public static class Host {
 	}
 
 	/// <summary>
-	/// The screen, one item a line: scene, panels, clickable buttons, labels, logos, fade overlay,
-	/// camera and the time scale when it is not 1.
+	/// The screen, one item a line: scene, panels, clickable buttons, labels (with their colour when
+	/// not white), the sprites laid straight on a panel (the challenge arrow, locks, swipe prompts,
+	/// the language flag), logos, fade overlay, camera and the time scale when it is not 1.
 	/// </summary>
 	public static string Show() {
 		List<string> lines = new List<string>();
@@ -62,6 +63,7 @@ public static class Host {
 		List<string> panels = new List<string>();
 		List<string> buttons = new List<string>();
 		List<string> logos = new List<string>();
+		List<string> sprites = new List<string>();
 		HashSet<string> buttonNames = new HashSet<string>();
 		HashSet<GameObject> clickable = new HashSet<GameObject>();
 		foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour>()) {
@@ -77,6 +79,9 @@ public static class Host {
 			Collider collider = go.GetComponent<Collider>();
 			if (collider != null && collider.enabled && clickable.Contains(go) && buttonNames.Add(go.name))
 				buttons.Add(go.name + (Hidden(go) ? " (sprite hidden)" : ""));
+			UISprite shown = go.GetComponent<UISprite>();
+			if (shown != null && shown.enabled && go.transform.parent != null && go.transform.parent.name.StartsWith("Panel_") && !go.name.StartsWith("Logo"))
+				sprites.Add(go.name + (string.IsNullOrEmpty(shown.spriteName) ? "" : ": " + shown.spriteName) + Tint(shown.color));
 			if (go.name.StartsWith("Logo")) {
 				UITexture texture = go.GetComponent<UITexture>();
 				UISprite sprite = go.GetComponent<UISprite>();
@@ -89,11 +94,12 @@ public static class Host {
 		List<string> labels = new List<string>();
 		foreach (UILabel label in Object.FindObjectsOfType<UILabel>()) {
 			if (label.enabled && label.gameObject.activeInHierarchy && !string.IsNullOrEmpty(label.text))
-				labels.Add(label.gameObject.name + ": " + label.text.Replace("\n", "\\n"));
+				labels.Add(label.gameObject.name + ": " + label.text.Replace("\n", "\\n") + Tint(label.color));
 		}
 		Group(lines, "panels", panels);
 		Group(lines, "buttons", buttons);
 		Group(lines, "labels", labels);
+		Group(lines, "sprites", sprites);
 		Group(lines, "logos", logos);
 
 		CameraFade fade = Object.FindObjectOfType<CameraFade>();
@@ -164,6 +170,19 @@ public static class Host {
 		lines.Add(title + ":");
 		foreach (string item in items)
 			lines.Add("  " + item);
+	}
+
+	// A colour other than white, in brackets: grey (greyed out), red, green, or its channels.
+	static string Tint(Color c) {
+		if (c == Color.white)
+			return "";
+		if (c == Color.gray)
+			return " (grey)";
+		if (c == Color.red)
+			return " (red)";
+		if (c == Color.green)
+			return " (green)";
+		return " (" + Format(c) + ")";
 	}
 
 	static string Format(Vector3 v) {

@@ -34,7 +34,7 @@ public class ShopTests {
 
 	// Challenge row n (1..34): its collect button.
 	static GameObject Collect(int n) {
-		return GameObject.Find("Collect" + n).transform.parent.gameObject;
+		return GameObject.Find("Button_Collect" + n);
 	}
 
 	static bool Unlocked(int n) {
@@ -246,9 +246,9 @@ public class ShopTests {
 	[Fact]
 	public void ChallengeRewardIsCollectedWithACountUp() {
 		Challenges(() => { PlayerPrefs.SetInt("ChallengeScore", 150000); PlayerPrefs.SetInt("CoinTotal", 100); PlayerPrefs.SetInt("TotalCoinsStat", 40); });
-		Assert.Equal("Collect", Game.Text("Collect19"));
+		Assert.Equal("Collect", Game.Text("Label_Collect19"));
 		Assert.Equal(Color.white, Game.Get<UISprite>("Icon19").color);
-		Game.Click("Button_Collect");
+		Game.Click("Button_Collect19");
 		Assert.True(PlayerPrefs.HasKey("ChallengeReward18"));
 		Assert.False(Collect(19).GetComponent<Collider>().enabled);
 		Assert.Equal(100, PlayerPrefs.GetInt("CoinTotal"));
@@ -258,8 +258,8 @@ public class ShopTests {
 		Assert.Equal("130", Game.Text("Label_Coins"));
 		Assert.Equal(130, PlayerPrefs.GetInt("CoinTotal"));
 		Assert.Equal(70, PlayerPrefs.GetInt("TotalCoinsStat"));
-		Assert.Equal("Collected", Game.Text("Collect19"));
-		Assert.False(Game.Clickable("Button_Collect"));
+		Assert.Equal("Collected", Game.Text("Label_Collect19"));
+		Assert.DoesNotContain("  Button_Collect", Host.Show());
 
 		Game.Click("Button_BackChallenges");
 		Assert.False(Game.Shown("Sprite_ChallengeArrow"));
@@ -268,7 +268,7 @@ public class ShopTests {
 	[Fact]
 	public void ChallengeCoinsStayInTheStatsAfterTheNextGameOver() {
 		Challenges(() => { PlayerPrefs.SetInt("ChallengeScore", 150000); PlayerPrefs.SetInt("TotalCoinsStat", 500); });
-		Game.Click("Button_Collect");
+		Game.Click("Button_Collect19");
 		Host.Wait(1.2f);
 		Assert.Equal(530, PlayerPrefs.GetInt("TotalCoinsStat"));
 		Game.Click("Button_BackChallenges");
@@ -281,7 +281,7 @@ public class ShopTests {
 	public void CollectedGemsReachTheRunsGemCount() {
 		// Any weapon bought unlocks challenge 22: 2 gems.
 		Challenges(() => { PlayerPrefs.SetInt("Weapon1_Sting", 1); PlayerPrefs.SetInt("GemTotal", 7); });
-		Game.Click("Button_Collect");
+		Game.Click("Button_Collect22");
 		Host.Wait(1.2f);
 		Assert.Equal(9, PlayerPrefs.GetInt("GemTotal"));
 		Assert.Equal("9", Game.Text("Label_Gems"));
@@ -309,15 +309,15 @@ public class ShopTests {
 			bool gems = reward[1] == "gems";
 			int coins = PlayerPrefs.GetInt("CoinTotal"), gemTotal = PlayerPrefs.GetInt("GemTotal"), stat = PlayerPrefs.GetInt("TotalCoinsStat");
 			Assert.True(Unlocked(n), "challenge " + n + " locked");
-			Game.Click("Button_Collect");
+			Game.Click("Button_Collect" + n);
 			Assert.False(Collect(n).GetComponent<Collider>().enabled);
 			Host.Wait(1.1f);
 			Assert.True(coins + (gems ? 0 : amount) == PlayerPrefs.GetInt("CoinTotal"), "coins of challenge " + n);
 			Assert.True(stat + (gems ? 0 : amount) == PlayerPrefs.GetInt("TotalCoinsStat"), "coin stat of challenge " + n);
 			Assert.True(gemTotal + (gems ? amount : 0) == PlayerPrefs.GetInt("GemTotal"), "gems of challenge " + n);
-			Assert.True("Collected" == Game.Text("Collect" + n), "challenge " + n + " shows " + Game.Text("Collect" + n));
+			Assert.True("Collected" == Game.Text("Label_Collect" + n), "challenge " + n + " shows " + Game.Text("Label_Collect" + n));
 		}
-		Assert.False(Game.Clickable("Button_Collect"));
+		Assert.DoesNotContain("  Button_Collect", Host.Show());
 	}
 
 	[Fact]
@@ -395,20 +395,20 @@ public class ShopTests {
 
 		Assert.True(Unlocked(19));
 		Assert.Equal(1, Game.Get<UISlider>("Progress19").sliderValue);
-		Assert.Equal("Collected", Game.Text("Collect19"));
+		Assert.Equal("Collected", Game.Text("Label_Collect19"));
 		Assert.Equal(Color.gray, Game.Get<UILabel>("Reward19").color);
 		Assert.False(Collect(19).GetComponent<Collider>().enabled);
 
 		Assert.True(Unlocked(29));
 		Assert.Equal(1, Game.Get<UISlider>("Progress29").sliderValue);
-		Assert.Equal("Collect", Game.Text("Collect29"));
+		Assert.Equal("Collect", Game.Text("Label_Collect29"));
 		Assert.Equal(Color.white, Game.Get<UILabel>("Reward29").color);
 		Assert.True(Collect(29).GetComponent<Collider>().enabled);
 
 		Assert.False(Unlocked(30));
 		Assert.Equal(Color.gray, Game.Get<UISprite>("Icon30").color);
 		Assert.Equal(0.4f, Game.Get<UISlider>("Progress30").sliderValue, 3);
-		Assert.True(string.IsNullOrEmpty(Game.Text("Collect30")));
+		Assert.True(string.IsNullOrEmpty(Game.Text("Label_Collect30")));
 		Assert.False(Collect(30).GetComponent<Collider>().enabled);
 
 		// Nothing unlocked: no arrow.

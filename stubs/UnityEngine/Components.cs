@@ -24,7 +24,6 @@ namespace UnityEngine {
 	}
 
 	public class AnimationState {
-		public string name { get; internal set; }
 		public float speed = 1;
 		public float length = 1;
 	}
@@ -36,7 +35,7 @@ namespace UnityEngine {
 
 		public AnimationState this[string name] {
 			get {
-				if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState { name = name };
+				if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState();
 				return s;
 			}
 		}
@@ -62,17 +61,15 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public float volume = 1;
-		public AudioClip clip;
-		public bool loop;
-		public bool isPlaying { get; private set; }
 
-		public void Play () { isPlaying = true; }
-		public void Stop () { isPlaying = false; }
+		// Nothing is heard here: the music is only started and stopped.
+		public void Play () { }
+		public void Stop () { }
 
 		// The clip's name goes to EngineLoop.sounds.
 		public void PlayOneShot (AudioClip clip) {
-			if (clip == null) Console.Error.WriteLine("PlayOneShot was called with a null AudioClip.");
-			else if (!enabled || !gameObject.activeInHierarchy) Console.Error.WriteLine("Can not play a disabled audio source");
+			if (clip == null) Console.Error.WriteLine("PlayOneShot: no clip given");
+			else if (!enabled || !gameObject.activeInHierarchy) Console.Error.WriteLine("PlayOneShot: " + name + " is switched off");
 			else EngineLoop.sounds.Add(clip.name);
 		}
 	}

@@ -122,7 +122,6 @@ namespace UnityEngine {
 
 		public static float deltaTime { get; private set; }
 		public static float timeScale { get; set; } = 1;
-		public static float time { get { return (float)now; } }
 		public static float realtimeSinceStartup { get { return (float)real; } }
 
 		internal static void Advance (float seconds) {

@@ -28,8 +28,8 @@ namespace UnityEngine {
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
 		public static Vector3 operator / (Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		// Equal when closer than 1e-5, as Unity compares vectors.
-		public static bool operator == (Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		// Equal when less than about 3e-5 apart, so rounding errors do not tell two points apart.
+		public static bool operator == (Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-9f; }
 		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals (object o) { return o is Vector3 v && x == v.x && y == v.y && z == v.z; }
 		public override int GetHashCode () { return HashCode.Combine(x, y, z); }
@@ -122,24 +122,20 @@ namespace UnityEngine {
 		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
-		public static Color black { get { return new Color(0, 0, 0, 1); } }
 
 		public static Color Lerp (Color a, Color b, float t) {
 			t = Mathf.Clamp01(t);
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}
 
-		// Equal when closer than 1e-5, as Unity compares colours.
+		// Equal when the channels differ by less than about 3e-5 in all, as for vectors.
 		public static bool operator == (Color p, Color q) {
 			float dr = p.r - q.r, dg = p.g - q.g, db = p.b - q.b, da = p.a - q.a;
-			return dr * dr + dg * dg + db * db + da * da < 9.99999944E-11f;
+			return dr * dr + dg * dg + db * db + da * da < 1e-9f;
 		}
 		public static bool operator != (Color p, Color q) { return !(p == q); }
 		public override bool Equals (object o) { return o is Color c && r == c.r && g == c.g && b == c.b && a == c.a; }
 		public override int GetHashCode () { return HashCode.Combine(r, g, b, a); }
-		public override string ToString () {
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 
 	public static class Mathf {
@@ -154,38 +150,25 @@ namespace UnityEngine {
 		public static float Clamp (float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Clamp01 (float value) { return Clamp(value, 0, 1); }
 		public static float Abs (float f) { return Math.Abs(f); }
-		public static float Repeat (float t, float length) { return Clamp(t - (float)Math.Floor(t / length) * length, 0, length); }
-		// The shortest difference between two angles, in -180..180.
+		// The shortest turn from one angle to another, in -180..180.
 		public static float DeltaAngle (float current, float target) {
-			float d = Repeat(target - current, 360);
-			return d > 180 ? d - 360 : d;
+			float turn = (target - current) % 360;
+			if (turn > 180) turn -= 360;
+			else if (turn < -180) turn += 360;
+			return turn;
 		}
 
-		// A critically damped spring toward target over about smoothTime seconds, never overshooting.
-		public static float SmoothDamp (float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed = float.PositiveInfinity) {
-			float deltaTime = Time.deltaTime;
-			smoothTime = Max(0.0001f, smoothTime);
-			float omega = 2f / smoothTime;
-			float x = omega * deltaTime;
-			float exp = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
-			float change = current - target;
-			float originalTo = target;
-			float maxChange = maxSpeed * smoothTime;
-			change = Clamp(change, -maxChange, maxChange);
-			target = current - change;
-			float temp = (currentVelocity + omega * change) * deltaTime;
-			currentVelocity = (currentVelocity - omega * temp) * exp;
-			float output = target + (change + temp) * exp;
-			if (originalTo - current > 0f == output > originalTo) {
-				output = originalTo;
-				currentVelocity = 0;
-			}
-			return output;
-		}
-
+		// Turns the angle toward the target, the gap shrinking by the same share each second so that
+		// it is nearly gone (about 2 %) after smoothTime; no faster than maxSpeed degrees a second.
+		// currentVelocity is given back as the turn rate of this frame.
 		public static float SmoothDampAngle (float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed = float.PositiveInfinity) {
-			target = current + DeltaAngle(current, target);
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed);
+			float dt = Time.deltaTime;
+			if (dt <= 0) return current;
+			float gap = DeltaAngle(current, target);
+			float step = gap * (1 - (float)Math.Exp(-4 * dt / Max(smoothTime, 1e-3f)));
+			step = Clamp(step, -maxSpeed * dt, maxSpeed * dt);
+			currentVelocity = step / dt;
+			return current + step;
 		}
 	}
 

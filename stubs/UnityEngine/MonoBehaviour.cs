@@ -100,7 +100,7 @@ namespace UnityEngine {
 			if (!CanStart()) return null;
 			MethodInfo m = Find(GetType(), methodName, hasArg);
 			if (m == null) {
-				Console.Error.WriteLine("Coroutine '" + methodName + "' couldn't be started!");
+				Console.Error.WriteLine("StartCoroutine: " + GetType().Name + " has no method " + methodName);
 				return null;
 			}
 			return Call(m, hasArg ? new[] { value } : null) is IEnumerator routine ? Begin(routine, methodName) : null;
@@ -108,7 +108,7 @@ namespace UnityEngine {
 
 		bool CanStart () {
 			if (!destroyed && gameObject.activeInHierarchy) return true;
-			Console.Error.WriteLine("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+			Console.Error.WriteLine("StartCoroutine: " + name + " is switched off");
 			return false;
 		}
 

@@ -14,7 +14,7 @@ namespace UnityEngine {
 		public static void Destroy (Object obj) {
 			if (obj is null || obj.destroyed) return;
 			if (obj is GameObject g) g.Kill();
-			else if (obj is Transform) Debug.Log("Can't destroy Transform component of '" + obj.name + "'.");
+			else if (obj is Transform) Debug.Log("Destroy: the transform of " + obj.name + " goes only with its object");
 			else if (obj is Component c) c.Kill();
 			else obj.destroyed = true;
 		}

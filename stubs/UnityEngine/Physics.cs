@@ -6,9 +6,8 @@ namespace UnityEngine {
 		static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-		public static void IgnoreCollision (Collider collider1, Collider collider2, bool ignore = true) {
+		public static void IgnoreCollision (Collider collider1, Collider collider2, bool ignore) {
 			if (ignore) ignored.Add(Pair(collider1, collider2));
-			else ignored.Remove(Pair(collider1, collider2));
 		}
 
 		static (Collider, Collider) Pair (Collider a, Collider b) { return a.id < b.id ? (a, b) : (b, a); }

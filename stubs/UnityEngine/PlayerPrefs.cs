@@ -58,11 +58,6 @@ namespace UnityEngine {
 			dirty = true;
 		}
 
-		public static void Save () {
-			dirty = true;
-			WriteIfChanged();
-		}
-
 		// Called at the end of every frame.
 		internal static void WriteIfChanged () {
 			if (!dirty || prefs == null) return;

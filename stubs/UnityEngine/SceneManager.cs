@@ -10,7 +10,7 @@ namespace UnityEngine.SceneManagement {
 		// Outside a frame the scene loads at once; during a frame, at the end of it.
 		public static void LoadScene (int sceneBuildIndex) {
 			if (sceneBuildIndex < 0 || sceneBuildIndex >= EngineLoop.scenes.Count || EngineLoop.scenes[sceneBuildIndex] == null) {
-				Console.Error.WriteLine("Scene with build index " + sceneBuildIndex + " couldn't be loaded because it has not been added to the build settings.");
+				Console.Error.WriteLine("LoadScene: the host has no scene " + sceneBuildIndex);
 				return;
 			}
 			if (EngineLoop.inFrame) EngineLoop.pendingScene = sceneBuildIndex;

@@ -26,7 +26,6 @@ namespace UnityEngine {
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Transform parent { get { return parentT; } set { SetParent(value); } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children[index]; }
 
 		// Keeps the world position, rotation and scale unless told otherwise.

@@ -21,7 +21,7 @@ public class iTweenPath : MonoBehaviour {
 		foreach (iTweenPath p in paths) {
 			if (string.Equals(p.pathName, requestedName, StringComparison.OrdinalIgnoreCase)) return p.nodes.ToArray();
 		}
-		Debug.Log("No path with that name (" + requestedName + ") exists! Are you sure you wrote it correctly?");
+		Debug.Log("GetPath: no path is named " + requestedName);
 		return null;
 	}
 }
