@@ -52,7 +52,6 @@ public class PlayerSelect : MonoBehaviour {
 		canAttack = false;
 		Player_Controller.instance.CacheAnimations();
 		GameManager.instance.ResetGame();
-		UIManager.instance.UIPanels[10].SetActive(true);
 		// Last, as hiding this object ends the coroutine.
 		gameObject.SetActive(false);
 	}

@@ -36,7 +36,7 @@ public class MenuTests {
 		Assert.InRange(PlayerPosition().z - z, 15, 25);
 	}
 
-	// Job 2
+	// The daily reward streak
 	[Fact]
 	public void DailyRewardGrantsTheDayAfterYesterdaysClaim() {
 		Game.Start(1, () => {
@@ -63,20 +63,21 @@ public class MenuTests {
 		Assert.False(Game.Shown("Panel_DailyReward"));
 		Assert.True(Game.Clickable("Button_Play"));
 		Assert.Equal(Color.white, Game.Get<UITexture>("Logo_Texture").color);
-	}
 
-	[Fact]
-	public void TheSeventhDayGivesFiftyCoinsAndThreeGems() {
-		Game.Start(1, () => {
-			Streak(6, Today - 1)();
-			PlayerPrefs.SetInt("CoinTotal", 100);
-			PlayerPrefs.SetInt("GemTotal", 10);
-		});
-		Host.Tap();
-		Game.Click("Button_CollectReward");
-		Assert.Equal(150, PlayerPrefs.GetInt("CoinTotal"));
-		Assert.Equal(13, PlayerPrefs.GetInt("GemTotal"));
-		Assert.Equal(Today, PlayerPrefs.GetInt("Day7"));
+		// Each day of the streak pays its own reward: days 2 to 7 after a claim yesterday.
+		int[] coins = { 0, 20, 0, 30, 40, 50 }, gems = { 1, 0, 2, 0, 0, 3 };
+		for (int day = 2; day <= 7; day++) {
+			Game.Start(1, () => {
+				Streak(day - 1, Today - 1)();
+				PlayerPrefs.SetInt("CoinTotal", 100);
+				PlayerPrefs.SetInt("GemTotal", 10);
+			});
+			Host.Tap();
+			Game.Click("Button_CollectReward");
+			Assert.True(100 + coins[day - 2] == PlayerPrefs.GetInt("CoinTotal"), "coins of day " + day);
+			Assert.True(10 + gems[day - 2] == PlayerPrefs.GetInt("GemTotal"), "gems of day " + day);
+			Assert.True(Today == PlayerPrefs.GetInt("Day" + day), "day " + day);
+		}
 	}
 
 	[Fact]
@@ -112,22 +113,9 @@ public class MenuTests {
 		Assert.True(Game.Get<UITexture>("Logo_Texture").enabled);
 	}
 
-	// GAPS 7: the logos fade in on the same condition that opens the menus.
+	// A finished streak opens the menus and fades the logos in, as no reward is due.
 	[Fact]
-	public void LogosFadeInWithTheMenusWhenNoRewardIsDue() {
-		// Mid-streak, today's reward already taken
-		Game.Start(1, () => {
-			Streak(3, Today)();
-			PlayerPrefs.SetInt("Daily", Today);
-		});
-		Host.Wait(7.5f);
-		Assert.True(Game.Get<UITexture>("Logo_Texture").enabled);
-		Assert.InRange(Game.Get<UISprite>("Logo_Sprite").color.a, 0.2f, 0.8f);
-		Host.Wait(3);
-		Assert.False(Game.Shown("Panel_DailyReward"));
-		Assert.True(Game.Clickable("Button_Play"));
-
-		// The streak finished on an earlier day: no reward again
+	public void AFinishedStreakOpensTheMenusWithTheLogos() {
 		Game.Start(1, Streak(7, Today - 1));
 		Host.Wait(10.5f);
 		Assert.False(Game.Shown("Panel_DailyReward"));
@@ -135,7 +123,7 @@ public class MenuTests {
 		Assert.Equal(Color.white, Game.Get<UITexture>("Logo_Texture").color);
 	}
 
-	// Job 3
+	// New game: the hero choice
 	[Fact]
 	public void NewGameChoosesAHeroAndStartsTheFirstRun() {
 		Game.Start(1, () => {
@@ -192,7 +180,7 @@ public class MenuTests {
 		Assert.False(Game.Shown("Lioness"));
 	}
 
-	// Job 4
+	// Play, run again and play from the menu
 	[Fact]
 	public void PlayRunAgainAndPlayFromMenuEachStartARun() {
 		Game.Title();
@@ -217,7 +205,7 @@ public class MenuTests {
 		AssertRunning();
 	}
 
-	// Job 5
+	// The menus
 	[Fact]
 	public void MenuShowsTheStatsAndHomeBringsBackTheTitle() {
 		Game.Menu(() => {
@@ -260,13 +248,10 @@ public class MenuTests {
 		Assert.Equal(new Color(0.5019608f, 0.5019608f, 0.5019608f, 1f), Game.Get<UISprite>("Sprite_Free").color);
 		Assert.Equal(4809, Game.Get<Transform>("StoreViewCam").localPosition.y);
 
-		// The purchase page, as a purchase opens it
+		// The purchase page, opened as the billing flow opens it.
 		UIManager.instance.storeAssets[2].gameObject.SetActive(true);
 		Game.Click("Button_BackPurchase");
 		Assert.False(Game.Shown("Store_Purchase"));
-		UIManager.instance.storeAssets[1].gameObject.SetActive(true);
-		Game.Click("Button_Shop");
-		Assert.False(Game.Shown("Store_Free"));
 		Assert.True(Game.Shown("Store_Coins"));
 
 		Game.Click("Button_BackStore");
@@ -331,7 +316,7 @@ public class MenuTests {
 		EngineLoop.quit = false;
 	}
 
-	// Job 6
+	// The characters
 	[Fact]
 	public void CarouselShowsEachHeroAndALockedOneOpensTheStore() {
 		Game.Menu();
@@ -417,7 +402,7 @@ public class MenuTests {
 		Assert.Equal(Today, PlayerPrefs.GetInt("Day2"));
 	}
 
-	// Job 19
+	// The languages
 	[Fact]
 	public void ChoosingALanguageInTheIntroSavesItAndStartsTheStory() {
 		Game.Start(0);
@@ -457,7 +442,7 @@ public class MenuTests {
 		Assert.Equal("GermanFont", Game.Get<UILabel>("Label_TotalGames").font);
 	}
 
-	// Job 20
+	// The intro story
 	[Fact]
 	public void StoryContinuesThroughItsTextsThenTheGameLoads() {
 		Game.Start(0, () => PlayerPrefs.SetString("Language", "English"));

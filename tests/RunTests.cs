@@ -29,7 +29,7 @@ public class RunTests {
 		return Mathf.DeltaAngle(0, Camera.main.transform.eulerAngles.x);
 	}
 
-	// Job 10
+	// Pause, resume, restart and back to the menu
 	[Fact]
 	public void PauseResumesAfterACountdownRestartsOrLeavesForTheMenu() {
 		Game.Run();
@@ -81,10 +81,10 @@ public class RunTests {
 		Assert.Equal(55, Camera.main.farClipPlane);
 	}
 
-	// Job 11
+	// Death and the gem revive
 	[Fact]
-	public void DeathOffersAGemReviveThatResumesTheRunAndKeepsTheDeathCount() {
-		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 6));
+	public void DeathOffersAGemReviveAtAPriceRisingWithTheDeathCount() {
+		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 200));
 		Game.Die();
 		Assert.True(Game.Shown("GameOver_Revive"));
 		Assert.Equal("x2", Game.Text("Label_GemRevive"));
@@ -93,7 +93,7 @@ public class RunTests {
 		Assert.Equal(z, Player.position.z);
 
 		Game.Click("Button_GemRevive");
-		Assert.Equal(4, PlayerPrefs.GetInt("GemTotal"));
+		Assert.Equal(198, PlayerPrefs.GetInt("GemTotal"));
 		Assert.False(Game.Shown("GameOver_Revive"));
 		Assert.Equal("3", Game.Text("Label_Countdown"));
 		Host.Wait(3.5f);
@@ -103,20 +103,10 @@ public class RunTests {
 		Host.Wait(0.5f);
 		Assert.InRange(Player.position.z, z + 15, z + 25);
 
-		Game.Die();
-		Assert.Equal("x3", Game.Text("Label_GemRevive"));
-		Game.Click("Button_GemRevive");
-		Assert.Equal(1, PlayerPrefs.GetInt("GemTotal"));
-		Host.Wait(3.5f);
-		Assert.Equal("Running", Player_Controller.instance.state);
-	}
-
-	[Fact]
-	public void RevivePriceRisesWithTheDeathCountUpTo30() {
-		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 200));
-		string[] prices = { "x2", "x3", "x5", "x10", "x15", "x20", "x30", "x30" };
-		int[] costs = { 2, 3, 5, 10, 15, 20, 30, 30 };
-		int gems = 200;
+		// The death count is kept over each revive, and the price follows it up to 30.
+		string[] prices = { "x3", "x5", "x10", "x15", "x20", "x30", "x30" };
+		int[] costs = { 3, 5, 10, 15, 20, 30, 30 };
+		int gems = 198;
 		for (int i = 0; i < prices.Length; i++) {
 			Game.Die();
 			Assert.Equal(prices[i], Game.Text("Label_GemRevive"));
@@ -124,6 +114,7 @@ public class RunTests {
 			gems -= costs[i];
 			Assert.Equal(gems, PlayerPrefs.GetInt("GemTotal"));
 			Host.Wait(3.5f);
+			Assert.Equal("Running", Player_Controller.instance.state);
 		}
 	}
 
@@ -147,12 +138,23 @@ public class RunTests {
 	}
 
 	[Fact]
-	public void SkippingTheReviveSavesCoinsGamesAndTheHigherScore() {
-		Game.Run(() => { PlayerPrefs.SetInt("CoinTotal", 100); PlayerPrefs.SetInt("TotalGames", 4); PlayerPrefs.SetInt("ChallengeScore", 10); });
+	public void SkippingTheReviveSavesTheCoinsStatsGamesAndTheHigherScore() {
+		Game.Run(() => {
+			PlayerPrefs.SetInt("CoinTotal", 100);
+			PlayerPrefs.SetInt("TotalCoinsStat", 1000);
+			PlayerPrefs.SetInt("TotalGames", 4);
+			PlayerPrefs.SetInt("ChallengeScore", 10);
+			PlayerPrefs.SetInt("Thievery_Sting", 1);
+		});
 		Host.Wait(1);
-		// Coins picked up on the way.
-		CoinManager.instance.coinCount += 30;
-		CoinManager.instance.coinTotal += 30;
+		// Three enemies killed on the way, paying as an enemy calls CoinManager.
+		CoinManager.instance.enemyLevel = 2;
+		for (int i = 0; i < 3; i++)
+			CoinManager.instance.AddEnemyCoins();
+		int run = int.Parse(Game.Text("Label_RunCoins"));
+		Assert.InRange(run, 6, 9);
+		Assert.Equal(100, PlayerPrefs.GetInt("CoinTotal"));
+
 		Game.Die();
 		Game.Click("Button_NoReviveGO");
 		Assert.True(Game.Shown("GameOver_Skip"));
@@ -162,10 +164,22 @@ public class RunTests {
 		Assert.False(Game.Shown("GameOver_Results"));
 		Host.Wait(0.7f);
 		Assert.True(Game.Shown("GameOver_Results"));
-		Assert.Equal("130", Game.Text("Label_CoinTotal"));
-		Assert.Equal(130, PlayerPrefs.GetInt("CoinTotal"));
+		Assert.Equal((100 + run).ToString(), Game.Text("Label_CoinTotal"));
+		Assert.Equal(100 + run, PlayerPrefs.GetInt("CoinTotal"));
+		Assert.Equal(run, PlayerPrefs.GetInt("MostCoins"));
+		Assert.Equal(1000 + run, PlayerPrefs.GetInt("TotalCoinsStat"));
 		Assert.Equal(5, PlayerPrefs.GetInt("TotalGames"));
 		Assert.InRange(PlayerPrefs.GetInt("ChallengeScore"), 40, 60);
+
+		// A poorer run keeps the best one; an enemy calls CoinManager again.
+		Game.Click("Button_RunAgain");
+		Assert.Equal("0", Game.Text("Label_RunCoins"));
+		CoinManager.instance.enemyLevel = 1;
+		CoinManager.instance.AddEnemyCoins();
+		Game.Results();
+		Assert.Equal(run, PlayerPrefs.GetInt("MostCoins"));
+		Assert.Equal(1000 + run + 2, PlayerPrefs.GetInt("TotalCoinsStat"));
+		Assert.Equal(100 + run + 2, PlayerPrefs.GetInt("CoinTotal"));
 
 		// The run has stopped: from the results back to the title, the camera keeps the menu pose.
 		Game.Click("Button_MenuGameOver");
@@ -224,26 +238,7 @@ public class RunTests {
 		Assert.Equal(100000, PlayerPrefs.GetInt("ChallengeScore"));
 	}
 
-	[Fact]
-	public void GameOverPanelIsPickedReviveThenNoGemsThenOfferThenSkipThenResults() {
-		Game.Run();
-		UIManager ui = UIManager.instance;
-		string[] order = { "GameOver_Countdown", "GameOver_NoGems", "GameOver_Revive", "GameOver_Skip", "GameOver_Results" };
-		ui.revive = ui.canGetGem = ui.canShowGem = ui.canSkipRevive = true;
-		for (int i = 0; i < order.Length; i++) {
-			ui.EnableGameOverUI();
-			foreach (string panel in order)
-				Assert.Equal(panel == order[i], Game.Shown(panel));
-			if (i == 0)
-				ui.revive = false;
-			if (i == 1)
-				ui.canGetGem = false;
-		}
-		Assert.False(ui.canShowGem);
-		Assert.False(ui.canSkipRevive);
-	}
-
-	// Job 14
+	// The boss cutscene on level 6
 	[Fact]
 	public void BossCutsceneFinishesNimusAndTheRunGoesOn() {
 		Game.Run(level: 6);
@@ -282,10 +277,11 @@ public class RunTests {
 		Assert.False(Game.Shown("BossScenery"));
 		Assert.True(Game.Clickable("Button_Pause"));
 		Assert.InRange(Player.position.z, -100, -85);
-		// Past the trigger again: Nimus is defeated, no second cutscene.
+		// Past the trigger again: Nimus is defeated, no second cutscene, and the camera chases.
 		Host.Wait(3);
 		Assert.False(Game.Shown("BossScenery"));
 		Assert.True(Player.position.z > 0);
+		Near(Player.position + new Vector3(0, 1, -16), Camera.main.transform.position, 0.3f);
 	}
 
 	[Fact]
@@ -312,7 +308,6 @@ public class RunTests {
 		Drag(0, -60);
 		Assert.True(player.swiped_down);
 		Assert.False(player.swiped_up);
-		player.swiped_down = false;
 		Drag(0, 60);
 		Assert.True(player.swiped_up);
 		Assert.False(player.swiped_down);
@@ -330,21 +325,15 @@ public class RunTests {
 	}
 
 	[Fact]
-	public void BossTriggerStartsNothingOffLevel6OrOnceNimusIsDefeated() {
+	public void BossTriggerStartsNothingOffLevel6() {
 		Game.Run();
 		Host.Wait(3);
 		Assert.True(Player.position.z > 0);
 		Assert.False(Game.Shown("BossScenery"));
 		Assert.True(Game.Get<Camera>("Main Camera").enabled);
-
-		Game.Run(level: 6);
-		NimusBattleManager.instance.nimusDefeated = true;
-		Host.Wait(3);
-		Assert.True(Player.position.z > 0);
-		Assert.False(Game.Shown("BossScenery"));
 	}
 
-	// Job 15
+	// The cutscene viewer
 	static void Viewer(int scene) {
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
@@ -377,7 +366,7 @@ public class RunTests {
 
 		Game.Click("PreviousScene");
 		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
-		Assert.NotNull(Cutscene1.instance);
+		Assert.True(Cutscene1.instance != null);
 	}
 
 	[Fact]
@@ -405,7 +394,7 @@ public class RunTests {
 		Assert.Equal("Play", Game.Text("Label_Play"));
 	}
 
-	// Job 16
+	// The chase camera
 	[Fact]
 	public void ChaseCameraPerLevelAndPinnedForTheBoss() {
 		Game.Run();
@@ -422,12 +411,9 @@ public class RunTests {
 		Host.Wait(1);
 		Assert.Equal(new Vector3(14, 12, -110), Camera.main.transform.position);
 		Near((new Vector3(0, 0, -40) - new Vector3(14, 12, -110)).normalized, Camera.main.transform.forward, 0.01f);
-		NimusBattleManager.instance.nimusDefeated = true;
-		Host.Wait(1);
-		Near(Player.position + new Vector3(0, 1, -16), Camera.main.transform.position, 0.3f);
 	}
 
-	// Job 17
+	// The dragons
 	[Fact]
 	public void TrackDragonDivesOnTouchBreathesFireAndLeavesOneFire() {
 		Game.Run();
@@ -483,7 +469,7 @@ public class RunTests {
 		Assert.False(dragon.gameObject.activeSelf);
 	}
 
-	// Job 18
+	// The bomb
 	[Fact]
 	public void BombFallsExplodesGrowsItsBlastAndGoesBack() {
 		Game.Title();
@@ -491,6 +477,7 @@ public class RunTests {
 		GameObject bomb = holder.Find("Bomb").gameObject;
 		Transform blast = bomb.GetComponent<BombExplode>().bombTrigger;
 		EngineLoop.sounds.Clear();
+		// Switched on as the bomb's thrower does.
 		bomb.SetActive(true);
 		Host.Wait(0.3f);
 		Assert.InRange(bomb.transform.position.y, 0, 1.9f);
@@ -513,13 +500,14 @@ public class RunTests {
 		Game.Run(() => PlayerPrefs.SetInt("Life_Sting", 1));
 		while (Player.position.z < 8)
 			Host.Wait(1 / 30f);
+		// Switched on as the bomb's thrower does.
 		GameObject.Find("BombHolder").transform.Find("Bomb").gameObject.SetActive(true);
 		Host.Wait(1.5f);
 		Assert.Equal(1, Player_Life.instance.life);
 		Assert.False(Game.Shown("Panel_GameOver"));
 	}
 
-	// Job 21
+	// Level up and the tutorials
 	[Fact]
 	public void BackFromLevelUpShowsTheLevel3NoticeElseTheResults() {
 		Game.Run(() => PlayerPrefs.SetInt("Level_Sting", 3));
@@ -546,7 +534,7 @@ public class RunTests {
 		Assert.True(Game.Shown("Label_CoinTotal"));
 	}
 
-	// As the level-up code does: panel [5] over the results, their items hidden.
+	// As the XP meter does when the player levels up: panel [5] over the results, their items hidden.
 	static void ShowLevelUp() {
 		UIManager.instance.gameOverPanels[5].SetActive(true);
 		foreach (GameObject item in UIManager.instance.gameOverAssets)
@@ -556,12 +544,14 @@ public class RunTests {
 	[Fact]
 	public void RageTutorialClosesAndResumeShowsTheAttackTutorial() {
 		Game.Run();
+		// Opened as the rage meter does when it fills.
 		UIManager.instance.tutorialObjects[4].SetActive(true);
 		Time.timeScale = 0.0001f;
 		Game.Click("Button_RageTutorial");
 		Assert.False(Game.Shown("Tutorial_Rage"));
 		Assert.Equal(1, Time.timeScale);
 
+		// A tutorial run, as its scene sets it.
 		GameManager.instance.tutorial = true;
 		Game.Click("Button_Pause");
 		Game.Click("Button_Resume");

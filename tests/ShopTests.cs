@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 7 armour, 8 weapons, 9 abilities, 12 challenges, 13 coins: the menu screens where the
+/// Armour, weapons, abilities, challenges and coins: the menu screens where the
 /// player spends and earns, and the coin bookkeeping of a run.
 /// </summary>
 public class ShopTests {
@@ -45,7 +45,7 @@ public class ShopTests {
 		return int.Parse(Game.Text(label));
 	}
 
-	// ---- 7 Armour ----
+	// ---- Armour ----
 
 	[Fact]
 	public void ArmourUpgradeBuysTheNextLevelOrOpensTheStoreWhenShort() {
@@ -76,20 +76,6 @@ public class ShopTests {
 		Assert.Equal("2", Game.Text("Label_ArmorRage"));
 		Assert.False(Game.Shown("ArmorUpgrade"));
 		Assert.Contains("gemPowerup", EngineLoop.sounds);
-
-		// The next level costs 3000: short, so Yes opens the store and nothing is spent.
-		Game.Click("Button_UpgradeArmor");
-		Assert.Equal("(2/3)", Upgrade("Level").text);
-		Assert.Equal("500/3000", Upgrade("Cost").text);
-		Assert.Equal(Color.red, Upgrade("Cost").color);
-		Assert.False(Upgrade("Upgrade").enabled);
-		Assert.True(Upgrade("NoCoins").enabled);
-		Game.Click("Button_UpgradeArmorYes");
-		Assert.True(Game.Shown("Panel_Store"));
-		Assert.False(Game.Shown("Panel_Armor"));
-		Assert.Equal("500", Game.Text("Label_Coins"));
-		Assert.Equal(500, PlayerPrefs.GetInt("CoinTotal"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Armor1Level_Sting"));
 	}
 
 	[Fact]
@@ -113,9 +99,10 @@ public class ShopTests {
 						});
 						Assert.True(coins + "/" + cost == Upgrade("Cost").text, at + ": " + Upgrade("Cost").text);
 						Assert.True((coins < cost ? Color.red : Color.green) == Upgrade("Cost").color, at);
+						Assert.True(coins < cost == Upgrade("NoCoins").enabled && coins >= cost == Upgrade("Upgrade").enabled, at);
 						if (coins < cost) {
 							Game.Click("Button_UpgradeArmorYes");
-							Assert.True(Game.Shown("Panel_Store") && cost - 1 == PlayerPrefs.GetInt("CoinTotal") && level == PlayerPrefs.GetInt(key), at + " short");
+							Assert.True(Game.Shown("Panel_Store") && !Game.Shown("Panel_Armor") && cost - 1 == PlayerPrefs.GetInt("CoinTotal") && level == PlayerPrefs.GetInt(key), at + " short");
 						}
 					}
 					Game.Click("Button_UpgradeArmorYes");
@@ -130,7 +117,7 @@ public class ShopTests {
 
 	[Fact]
 	public void FinalArmourLevelGreysAndDisablesYes() {
-		// Sting armour 1 at level 2 shows 4 lives, as its last upgrade saves (the first commit showed 3).
+		// Sting armour 1 at level 2 shows the 4 lives its last upgrade saves.
 		UpgradePanel(() => { PlayerPrefs.SetInt("CurrentArmor_Sting", 1); PlayerPrefs.SetInt("Armor1Level_Sting", 2); PlayerPrefs.SetInt("CoinTotal", 50000); });
 		Assert.Equal("(3/3) Upgrade Complete", Upgrade("Level").text);
 		Assert.Equal("4", Upgrade("Life").text);
@@ -159,7 +146,7 @@ public class ShopTests {
 
 	[Fact]
 	public void ArmourPanelShowsTheRightStatsAndNames() {
-		// Sting armour 2 never upgraded: as its level-0 twin, "5" white and "3(+1)" green (the first commit had them swapped).
+		// Sting armour 2 never upgraded: as at level 0, "5" white and "3(+1)" green.
 		UpgradePanel(() => PlayerPrefs.SetInt("CurrentArmor_Sting", 2));
 		Assert.Equal("Dragon Armor", Upgrade("Name").text);
 		Assert.Equal("5", Upgrade("Life").text);
@@ -168,14 +155,14 @@ public class ShopTests {
 		Assert.Equal(Color.green, Upgrade("Rage").color);
 		Assert.Equal("0/5000", Upgrade("Cost").text);
 
-		// Lioness armour 0 is armor5 (the first commit asked for armor1).
+		// Lioness armour 0 is named armor5, the first of her armour names.
 		UpgradePanel(Lioness);
 		Assert.True(Game.Shown("Icon_Armor3"));
 		Assert.Equal(Localization.instance.Get("armor5"), Upgrade("Name").text);
 		Assert.Equal("Hunter Armor", Upgrade("Name").text);
 	}
 
-	// ---- 8 Weapons ----
+	// ---- Weapons ----
 
 	[Fact]
 	public void WeaponsScreenShowsTheCurrentWeaponAndItsStats() {
@@ -198,7 +185,7 @@ public class ShopTests {
 		Assert.Equal("1", Game.Text("Label_WeaponCritical"));
 	}
 
-	// ---- 9 Abilities ----
+	// ---- Abilities ----
 
 	[Fact]
 	public void PickAnAbilityThenYesSetsItOrNoBacksOut() {
@@ -241,7 +228,7 @@ public class ShopTests {
 		}
 	}
 
-	// ---- 12 Challenges ----
+	// ---- Challenges ----
 
 	[Fact]
 	public void ChallengeRewardIsCollectedWithACountUp() {
@@ -286,6 +273,7 @@ public class ShopTests {
 		Assert.Equal(9, PlayerPrefs.GetInt("GemTotal"));
 		Assert.Equal("9", Game.Text("Label_Gems"));
 		Assert.Equal(9, CoinManager.instance.gemCount);
+		// A gem picked up, as the pick-up calls CoinManager.
 		CoinManager.instance.AddGem();
 		Assert.Equal(10, PlayerPrefs.GetInt("GemTotal"));
 	}
@@ -416,40 +404,12 @@ public class ShopTests {
 		Assert.False(Game.Shown("Sprite_ChallengeArrow"));
 	}
 
-	// ---- 13 Coins ----
-
-	[Fact]
-	public void RunCoinsShowAndAreSavedAtGameOver() {
-		Game.Run(() => { PlayerPrefs.SetInt("CoinTotal", 100); PlayerPrefs.SetInt("TotalCoinsStat", 1000); PlayerPrefs.SetInt("Thievery_Sting", 1); });
-		CoinManager.instance.enemyLevel = 2;
-		for (int i = 0; i < 3; i++)
-			CoinManager.instance.AddEnemyCoins();
-		int run = Int("Label_RunCoins");
-		Assert.InRange(run, 6, 9);
-		Assert.Equal(100, PlayerPrefs.GetInt("CoinTotal"));
-
-		GameManager.instance.StartCoroutine("ShowGameOverUI");
-		Host.Wait(1.1f);
-		Assert.True(Game.Shown("GameOver_Results"));
-		Assert.Equal((100 + run).ToString(), Game.Text("Label_CoinTotal"));
-		Assert.Equal(100 + run, PlayerPrefs.GetInt("CoinTotal"));
-		Assert.Equal(run, PlayerPrefs.GetInt("MostCoins"));
-		Assert.Equal(1000 + run, PlayerPrefs.GetInt("TotalCoinsStat"));
-
-		// A poorer run keeps the best one.
-		Game.Click("Button_RunAgain");
-		Assert.Equal("0", Game.Text("Label_RunCoins"));
-		CoinManager.instance.enemyLevel = 1;
-		CoinManager.instance.AddEnemyCoins();
-		CoinManager.instance.GameOverAddCoin();
-		Assert.Equal(run, PlayerPrefs.GetInt("MostCoins"));
-		Assert.Equal(1000 + run + 2, PlayerPrefs.GetInt("TotalCoinsStat"));
-		Assert.Equal(100 + run + 2, PlayerPrefs.GetInt("CoinTotal"));
-	}
+	// ---- Coins ----
 
 	[Fact]
 	public void EnemyCoinsGrowWithLevelThieveryAndThief() {
 		Game.Run(() => { Lioness(); PlayerPrefs.SetInt("Thievery_Lioness", 2); });
+		// Killed enemies pay, as an enemy calls CoinManager with its level and thief flag.
 		CoinManager coins = CoinManager.instance;
 		foreach (bool thief in new[] { false, true }) {
 			coins.thief = thief;
@@ -475,6 +435,7 @@ public class ShopTests {
 		var cases = new (string[] keys, int factor)[] { (new[] { "DoubleCoins" }, 2), (new[] { "TripleCoins" }, 3), (new[] { "DoubleCoins", "TripleCoins" }, 3) };
 		foreach (var c in cases) {
 			Game.Run(() => { foreach (string key in c.keys) PlayerPrefs.SetInt(key, 1); });
+			// An enemy killed, as it calls CoinManager.
 			CoinManager.instance.enemyLevel = 1;
 			CoinManager.instance.AddEnemyCoins();
 			Assert.Equal(c.factor.ToString(), Game.Text("Label_RunCoins"));
@@ -498,6 +459,7 @@ public class ShopTests {
 	[Fact]
 	public void TreasureGivesFiveToNineCoinsOrASavedGem() {
 		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 3));
+		// Treasure chests opened, as they call CoinManager.
 		CoinManager coins = CoinManager.instance;
 		foreach (int seed in TreasureSeeds(false, 20)) {
 			UnityEngine.Random.InitState(seed);
@@ -522,12 +484,12 @@ public class ShopTests {
 		Host.Wait(1.1f);
 		Assert.False(Game.Shown("Particle_Gem"));
 
-		// A gem picked up on the track is saved at once too.
+		// A gem picked up on the track, as the pick-up calls CoinManager, is saved at once too.
 		coins.AddGem();
 		Assert.Equal(5, PlayerPrefs.GetInt("GemTotal"));
 		Assert.Equal(5, coins.gemCount);
 
-		// In the tutorial a treasure is always 5 coins.
+		// In the tutorial, as its scene sets it, a treasure is always 5 coins.
 		GameManager.instance.tutorial = true;
 		coins.StartCoroutine(coins.AddTreasure());
 		Assert.Equal(count + 5, coins.coinCount);
@@ -536,6 +498,7 @@ public class ShopTests {
 	[Fact]
 	public void NimusTreasureGivesFiftyToNinetyNineCoinsAndOneToFourGems() {
 		Game.Run(() => PlayerPrefs.SetInt("GemTotal", 10));
+		// Nimus's treasure opened, as it calls CoinManager.
 		CoinManager coins = CoinManager.instance;
 		for (int i = 0; i < 30; i++) {
 			int count = coins.coinCount, total = coins.coinTotal, gems = PlayerPrefs.GetInt("GemTotal");
@@ -555,6 +518,7 @@ public class ShopTests {
 	[Fact]
 	public void RestartDropsTheRunsUnsavedCoins() {
 		Game.Run(() => PlayerPrefs.SetInt("CoinTotal", 100));
+		// An enemy killed, as it calls CoinManager.
 		CoinManager.instance.enemyLevel = 3;
 		CoinManager.instance.AddEnemyCoins();
 		Assert.NotEqual("0", Game.Text("Label_RunCoins"));
