@@ -33,8 +33,9 @@ public class GameManager : MonoBehaviour {
 
 	void Start () {
 		// The streak is set up only when a reward is due; a claim made today is no gap.
-		if (GetComponent<DailyRewardsManager> ().canReward) {
-			GetComponent<DailyRewardsManager> ().Initialize ();
+		DailyRewardsManager daily = GetComponent<DailyRewardsManager> ();
+		if (daily.canReward) {
+			daily.Initialize ();
 		}
 	}
 
