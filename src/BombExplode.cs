@@ -32,8 +32,8 @@ public class BombExplode : MonoBehaviour {
 
         // The trigger starts at zero scale so it only reaches things once the bomb explodes.
         bombTrigger.localScale = Vector3.zero;
-        // Disables the bomb after 2 s in case it never hits anything.
-        StartCoroutine(SafetyDisable(2.0f));
+        // Disables the bomb after 2 s in case it never hits anything; an explosion stops it.
+        StartCoroutine("SafetyDisable", 2.0f);
     }
 
     IEnumerator OnCollisionEnter(Collision collision)
@@ -44,6 +44,7 @@ public class BombExplode : MonoBehaviour {
             // The collider is turned off first so a second collision cannot start another
             // explosion.
             GetComponent<Collider>().enabled = false;
+            StopCoroutine("SafetyDisable");
 
 			AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.bombExplode);
 
@@ -82,6 +83,10 @@ public class BombExplode : MonoBehaviour {
 
         if (gameObject.activeSelf)
         {
+            // Back to the holder with gravity off, as after an explosion.
+            transform.parent = parent;
+            transform.localPosition = spawnPos;
+            GetComponent<Rigidbody>().useGravity = false;
             gameObject.SetActive(false);
         }
     }

@@ -40,14 +40,12 @@ public class Button_Collect : MonoBehaviour
         switch (transform.parent.name)
         {
             case "Challenge1":
-                // CoinTotal is not written here; CountUpCoin saves it only when its animation
-                // ends, so the stored total stays the old value for about a second.
+                // CoinTotal is not written here; CountUpCoin saves it as its animation begins, so a
+                // second claim during the animation adds to this one.
                 coin = PlayerPrefs.GetInt("CoinTotal") + 250;
-                // The lifetime coin statistic is saved at once, before the count-up finishes,
-                // while CoinTotal waits for the animation.
+                // The lifetime coin statistic is saved at once, before the count-up finishes.
                 PlayerPrefs.SetInt("TotalCoinsStat", PlayerPrefs.GetInt("TotalCoinsStat") + 250);
-                // The claim flag is saved immediately, so the reward counts as claimed even if the
-                // coroutine is cut short before coins are added.
+                // The claim flag is saved immediately, as are the coins when the coroutine starts.
                 PlayerPrefs.SetString("ChallengeReward0", "ChallengeReward0");
                 //reward visibility
                 visibleLabel = ChallengesManager.instance.rewards[1].GetComponent<UILabel>();
@@ -353,12 +351,16 @@ public class Button_Collect : MonoBehaviour
 #endregion
 
     /// <summary>
-    /// Shrinks the claimed reward label to zero over 0.5 s, then counts the coin label up from the
-    /// stored CoinTotal to c over another 0.5 s, and only then saves c.
+    /// Saves c, then shrinks the claimed reward label to zero over 0.5 s and counts the coin label
+    /// up from the previous CoinTotal to c over another 0.5 s.
     /// </summary>
     IEnumerator CountUpCoin(int c)
     {
         UILabel mainCoin = ChallengesManager.instance.coinLabel;
+        int startCoin = PlayerPrefs.GetInt("CoinTotal");
+        PlayerPrefs.SetInt("CoinTotal", c);
+        // Keeps the in-memory coin total equal to the saved one.
+        CoinManager.instance.coinTotal = c;
         // Captured so the label can be restored to full size at the end, ready for DisplayUpdates.
         Vector3 startScale = visibleLabel.transform.localScale;
         Vector3 endScale = Vector3.zero;
@@ -383,20 +385,14 @@ public class Button_Collect : MonoBehaviour
         while (sizeTime < 0.5f)
         {
             float scale = (sizeTime / 0.5f);
-            // Reads the still-unchanged stored total each frame; with 1000 stored and c = 1250,
-            // halfway shows 1125. The cast drops the fraction.
-            int coinCounter = (int)Mathf.Lerp(PlayerPrefs.GetInt("CoinTotal"), c, scale);
+            // With 1000 stored before and c = 1250, halfway shows 1125. The cast drops the fraction.
+            int coinCounter = (int)Mathf.Lerp(startCoin, c, scale);
             mainCoin.text = coinCounter.ToString();
             yield return null;
             sizeTime += Time.deltaTime;
         }
         // Puts the exact target on the label, since the last loop frame may stop short of it.
         mainCoin.text = c.ToString();
-        // The new total is saved only here; if the object is disabled first, the coins are never
-        // added, though the claim flag and statistic are already saved.
-        PlayerPrefs.SetInt("CoinTotal", c);
-        // Keeps the in-memory coin total equal to the saved one.
-        CoinManager.instance.coinTotal = c;
         AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.coinsMenu);
         visibleLabel.transform.localScale = startScale;
         // Runs after the scale is restored, so the refreshed challenge list sees the final totals.
@@ -410,6 +406,9 @@ public class Button_Collect : MonoBehaviour
     IEnumerator CountUpGem(int g)
     {
         UILabel mainGem = ChallengesManager.instance.gemLabel;
+        int startGem = PlayerPrefs.GetInt("GemTotal");
+        PlayerPrefs.SetInt("GemTotal", g);
+        CoinManager.instance.gemCount = g;
         Vector3 startScale = visibleLabel.transform.localScale;
         Vector3 endScale = Vector3.zero;
         //sizedown rewards
@@ -430,14 +429,12 @@ public class Button_Collect : MonoBehaviour
         {
             float scale = (sizeTime / 0.5f);
             // Example: 8 stored gems and g = 13 show 10 at halfway, because of truncation.
-            int gemCounter = (int)Mathf.Lerp(PlayerPrefs.GetInt("GemTotal"), g, scale);
+            int gemCounter = (int)Mathf.Lerp(startGem, g, scale);
             mainGem.text = gemCounter.ToString();
             yield return null;
             sizeTime += Time.deltaTime;
         }
         mainGem.text = g.ToString();
-        PlayerPrefs.SetInt("GemTotal", g);
-        CoinManager.instance.gemCount = g;
         AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.coinsMenu);
         visibleLabel.transform.localScale = startScale;
         ChallengesManager.instance.DisplayUpdates();

@@ -15,6 +15,7 @@ public class Camera_FollowPlayer : MonoBehaviour {
 	public Transform bossPosition;
 
 	private float _velocity;
+	private float _yawVelocity;
 	public float yVelocity;
 
 	#endregion
@@ -54,9 +55,8 @@ public class Camera_FollowPlayer : MonoBehaviour {
 
 				Vector3 start = _transform.rotation.eulerAngles;
 
-				// Both axes share `_velocity`, so their damping interacts; changing one smooth
-				// time affects the other.
-				_transform.rotation = Quaternion.Euler(Mathf.SmoothDampAngle(start.x, lookEuler.x, ref _velocity, 0.1f, 100), Mathf.SmoothDampAngle(start.y, lookEuler.y, ref _velocity, 0.01f, 1000), start.z);
+				// Each axis keeps its own damping velocity.
+				_transform.rotation = Quaternion.Euler(Mathf.SmoothDampAngle(start.x, lookEuler.x, ref _velocity, 0.1f, 100), Mathf.SmoothDampAngle(start.y, lookEuler.y, ref _yawVelocity, 0.01f, 1000), start.z);
 			}
 			else
 			{

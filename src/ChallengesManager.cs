@@ -138,9 +138,9 @@ public class ChallengesManager : MonoBehaviour {
 				challenge[18] = false;
 		}
 		else {
-			// A first run with no score key leaves the tiers other than index 0 untouched. They
-			// keep their default of false from the fresh array.
-			PlayerPrefs.SetInt("Challenge0", 0);
+			// A first run with no score key seeds it at 0, as for kills and games; the tiers other
+			// than index 0 keep their default of false from the fresh array.
+			PlayerPrefs.SetInt("ChallengeScore", 0);
 			challenge[0] = false;
 		}
 		//Challenge 2

@@ -35,9 +35,8 @@ public class DailyRewardsManager : MonoBehaviour {
 			for (int i = 7; i > 0; i--) {
 				if (PlayerPrefs.HasKey ("Day" + i)) {
 					// A claim yesterday keeps the streak, and steps 1..i are greyed as collected.
-					// The +1 does not wrap across a year end, so 365 followed by 1 breaks the
-					// streak.
-					if (System.DateTime.Today.DayOfYear == PlayerPrefs.GetInt ("Day" + i) + 1) {
+					// Yesterday is taken from the date, so a year end (365 followed by 1) keeps it.
+					if (System.DateTime.Today.AddDays (-1).DayOfYear == PlayerPrefs.GetInt ("Day" + i)) {
 						for (int j = i; j > 0; j--) {
 							Transform[] children = rewards [j - 1].GetComponentsInChildren<Transform> (true);
 							foreach (Transform child in children) {

@@ -49,6 +49,7 @@ public class DragonController : MonoBehaviour {
 
 			canDive = false;
 			canShoot = true;
+			currentPathPoint = 0;
 
 			// One second after enabling, all fire obstacles are cleared.
 			StartCoroutine(InitiateFire());			

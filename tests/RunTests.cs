@@ -447,6 +447,17 @@ public class RunTests {
 		Assert.False(Game.Shown("FireObstacle0") || Game.Shown("FireObstacle1") || Game.Shown("FireObstacle2"));
 		Host.Wait(1);
 		Assert.NotEqual(new Vector3(0, 12, -30), dragon.position);
+
+		// A new run laid while the dragon flies on after its breath: it waits again for the player.
+		EngineLoop.sounds.Clear();
+		while (!EngineLoop.sounds.Contains("dragonFire"))
+			Host.Wait(1 / 30f);
+		Game.Click("Button_Pause");
+		Game.Click("Button_Restart");
+		EngineLoop.sounds.Clear();
+		Game.Click("Button_YesRestart");
+		Host.Wait(1);
+		Assert.DoesNotContain("dragonFire", EngineLoop.sounds);
 	}
 
 	[Fact]
@@ -493,6 +504,30 @@ public class RunTests {
 		Assert.Same(holder, bomb.transform.parent);
 		Assert.Equal(new Vector3(0, -1, 0), bomb.transform.localPosition);
 		Assert.Equal(Vector3.zero, blast.localScale);
+	}
+
+	[Fact]
+	public void BombLandingLateOrNotAtAllStillGoesBackToItsHolder() {
+		Game.Title();
+		Transform holder = GameObject.Find("BombHolder").transform;
+		GameObject bomb = holder.Find("Bomb").gameObject;
+		Transform blast = bomb.GetComponent<BombExplode>().bombTrigger;
+		// Held higher, then over no floor, and switched on, as the bomb's thrower does.
+		holder.position = new Vector3(0, 10, 60);
+		bomb.SetActive(true);
+		Host.Wait(2.2f);
+		Assert.True(bomb.activeSelf);
+		Assert.InRange(blast.localScale.x, 15, 20);
+		Host.Wait(0.6f);
+		Assert.False(bomb.activeSelf);
+		Assert.Same(holder, bomb.transform.parent);
+
+		holder.position = new Vector3(100, 3, 60);
+		bomb.SetActive(true);
+		Host.Wait(2.1f);
+		Assert.False(bomb.activeSelf);
+		Assert.Same(holder, bomb.transform.parent);
+		Assert.Equal(new Vector3(0, -1, 0), bomb.transform.localPosition);
 	}
 
 	[Fact]

@@ -238,7 +238,7 @@ public class ShopTests {
 		Game.Click("Button_Collect19");
 		Assert.True(PlayerPrefs.HasKey("ChallengeReward18"));
 		Assert.False(Collect(19).GetComponent<Collider>().enabled);
-		Assert.Equal(100, PlayerPrefs.GetInt("CoinTotal"));
+		Assert.Equal(130, PlayerPrefs.GetInt("CoinTotal"));
 		Host.Wait(0.75f);
 		Assert.InRange(Int("Label_Coins"), 101, 129);
 		Host.Wait(0.5f);
@@ -250,6 +250,25 @@ public class ShopTests {
 
 		Game.Click("Button_BackChallenges");
 		Assert.False(Game.Shown("Sprite_ChallengeArrow"));
+	}
+
+	[Fact]
+	public void TwoRewardsCollectedDuringOneCountUpAreBothKept() {
+		Challenges(() => {
+			PlayerPrefs.SetInt("ChallengeScore", 150000); PlayerPrefs.SetInt("TotalKills", 5); PlayerPrefs.SetInt("CoinTotal", 100);
+			PlayerPrefs.SetInt("Weapon1_Sting", 1); PlayerPrefs.SetInt("Armor_Sting1", 1); PlayerPrefs.SetInt("GemTotal", 7);
+		});
+		Game.Click("Button_Collect19");
+		Game.Click("Button_Collect20");
+		Host.Wait(0.5f);
+		Game.Click("Button_Collect22");
+		Game.Click("Button_Collect23");
+		Host.Wait(1.2f);
+		Assert.Equal(160, PlayerPrefs.GetInt("CoinTotal"));
+		Assert.Equal("160", Game.Text("Label_Coins"));
+		Assert.Equal(11, PlayerPrefs.GetInt("GemTotal"));
+		Assert.Equal("11", Game.Text("Label_Gems"));
+		Assert.Equal(11, CoinManager.instance.gemCount);
 	}
 
 	[Fact]
