@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Grants a challenge reward when its collect button is clicked; the parent object's name picks the
@@ -20,11 +19,6 @@ public class Button_Collect : MonoBehaviour
 
     //rewards label visibility
     private UILabel visibleLabel;
-
-    /// <summary>
-    /// Not read or written anywhere in this class.
-    /// </summary>
-    private static Dictionary<string, int> gd;
 
 #region
     /// <summary>

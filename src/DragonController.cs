@@ -20,8 +20,6 @@ public class DragonController : MonoBehaviour {
 	Vector3 target;
 	Vector3 velocity;
 
-	float moveAngle;
-
 	public Transform spawnPoint;
     public GameObject[] fireObstacle;
 
