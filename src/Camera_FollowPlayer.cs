@@ -14,7 +14,7 @@ public class Camera_FollowPlayer : MonoBehaviour {
    
 	public Transform bossPosition;
 
-	private float _velocity;
+	private float _pitchVelocity;
 	private float _yawVelocity;
 	public float yVelocity;
 
@@ -56,7 +56,7 @@ public class Camera_FollowPlayer : MonoBehaviour {
 				Vector3 start = _transform.rotation.eulerAngles;
 
 				// Each axis keeps its own damping velocity.
-				_transform.rotation = Quaternion.Euler(Mathf.SmoothDampAngle(start.x, lookEuler.x, ref _velocity, 0.1f, 100), Mathf.SmoothDampAngle(start.y, lookEuler.y, ref _yawVelocity, 0.01f, 1000), start.z);
+				_transform.rotation = Quaternion.Euler(Mathf.SmoothDampAngle(start.x, lookEuler.x, ref _pitchVelocity, 0.1f, 100), Mathf.SmoothDampAngle(start.y, lookEuler.y, ref _yawVelocity, 0.01f, 1000), start.z);
 			}
 			else
 			{

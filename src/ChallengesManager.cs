@@ -34,19 +34,19 @@ public class ChallengesManager : MonoBehaviour {
 	/// <summary>
 	/// Count of owned "Sting" armor keys, 0 to 2. It drives the partial bar of challenge[3].
 	/// </summary>
-	private int armorA;
+	private int armorSting;
 	/// <summary>
 	/// Count of owned "Lioness" armor keys, 0 to 2.
 	/// </summary>
-	private int armorB;
+	private int armorLioness;
 	/// <summary>
 	/// Count of owned "Sting" weapon keys, 0 to 5. It drives the partial bar of challenge[4].
 	/// </summary>
-	private int weaponA;
+	private int weaponSting;
 	/// <summary>
 	/// Count of owned "Lioness" weapon keys, 0 to 5.
 	/// </summary>
-	private int weaponB;
+	private int weaponLioness;
 	/// <summary>
 	/// Number of owned abilities out of five. It drives the partial bar of challenge[7].
 	/// </summary>
@@ -369,51 +369,51 @@ public class ChallengesManager : MonoBehaviour {
 	public void UpdateArmorAndWeapons() {
 		
 		// Reset to zero before counting, so repeated calls do not accumulate.
-		armorA = 0;
+		armorSting = 0;
 		if(PlayerPrefs.HasKey("Armor_Sting1"))
-			armorA ++;
+			armorSting ++;
 		
 		if(PlayerPrefs.HasKey("Armor_Sting2"))
-			armorA ++;
+			armorSting ++;
 		
-		armorB = 0;
+		armorLioness = 0;
 		if(PlayerPrefs.HasKey("Armor_Lioness1"))
-			armorB ++;
+			armorLioness ++;
 		
 		if(PlayerPrefs.HasKey("Armor_Lioness2"))
-			armorB ++;
+			armorLioness ++;
 		
-		weaponA = 0;
+		weaponSting = 0;
 		if(PlayerPrefs.HasKey("Weapon1_Sting"))
-			weaponA ++;
+			weaponSting ++;
 		
 		if(PlayerPrefs.HasKey("Weapon2_Sting"))
-			weaponA ++;
+			weaponSting ++;
 		
 		if(PlayerPrefs.HasKey("Weapon3_Sting"))
-			weaponA ++;
+			weaponSting ++;
 		
 		if(PlayerPrefs.HasKey("Weapon4_Sting"))
-			weaponA ++;
+			weaponSting ++;
 		
 		if(PlayerPrefs.HasKey("Weapon5_Sting"))
-			weaponA ++;
+			weaponSting ++;
 		
-		weaponB = 0;
+		weaponLioness = 0;
 		if(PlayerPrefs.HasKey("Weapon1_Lioness"))
-			weaponB ++;
+			weaponLioness ++;
 		
 		if(PlayerPrefs.HasKey("Weapon2_Lioness"))
-			weaponB ++;
+			weaponLioness ++;
 		
 		if(PlayerPrefs.HasKey("Weapon3_Lioness"))
-			weaponB ++;
+			weaponLioness ++;
 		
 		if(PlayerPrefs.HasKey("Weapon4_Lioness"))
-			weaponB ++;
+			weaponLioness ++;
 		
 		if(PlayerPrefs.HasKey("Weapon5_Lioness"))
-			weaponB ++;
+			weaponLioness ++;
 	}
 	
 	/// <summary>
@@ -612,9 +612,9 @@ public class ChallengesManager : MonoBehaviour {
 			
 			rewards[6].GetComponent<UISprite>().color = Color.gray;
 			rewards[7].GetComponent<UILabel>().color = Color.gray;
-			// Shows the better-equipped character. Equal counts use armorA.
-			if(armorA >= armorB) {
-				switch(armorA) {
+			// Shows the better-equipped character. Equal counts use armorSting.
+			if(armorSting >= armorLioness) {
+				switch(armorSting) {
 				// The bar never starts empty. It shows a third per step: 0 pieces gives 0.33, 1
 				// gives 0.66 and 2 gives full.
 				case 0:progressBar[3].sliderValue = 0.33f;break;
@@ -623,7 +623,7 @@ public class ChallengesManager : MonoBehaviour {
 				}
 			}
 			else {
-				switch(armorB) {
+				switch(armorLioness) {
 				case 0:progressBar[3].sliderValue = 0.33f;break;
 				case 1:progressBar[3].sliderValue = 0.66f;break;
 				case 2:progressBar[3].sliderValue = 1;break;
@@ -663,9 +663,9 @@ public class ChallengesManager : MonoBehaviour {
 			rewards[8].GetComponent<UISprite>().color = Color.gray;
 			rewards[9].GetComponent<UILabel>().color = Color.gray;
 			
-			// With equal counts, weaponA is used.
-			if(weaponA >= weaponB) {
-				switch(weaponA) {
+			// With equal counts, weaponSting is used.
+			if(weaponSting >= weaponLioness) {
+				switch(weaponSting) {
 				// Roughly one-sixth per step, starting at 0.16 with no weapons. A count of 5 has
 				// no case and leaves the previous bar value.
 				case 0:progressBar[4].sliderValue = 0.16f;break;
@@ -676,7 +676,7 @@ public class ChallengesManager : MonoBehaviour {
 				}
 			}
 			else {
-				switch(weaponB) {
+				switch(weaponLioness) {
 				case 0:progressBar[4].sliderValue = 0.16f;break;
 				case 1:progressBar[4].sliderValue = 0.33f;break;
 				case 2:progressBar[4].sliderValue = 0.5f;break;
